@@ -642,6 +642,8 @@ namespace RendaTo
             this.labelRestartAddon.Padding = new System.Windows.Forms.Padding(0, 5, 0, 0);
             this.labelRestartAddon.Size = new System.Drawing.Size(0, 18);
             this.labelRestartAddon.TabIndex = 16;
+            this.labelRestartAddon.Text = "Restart SAP Business One before the change takes effect";
+            this.labelRestartAddon.Visible = false;
             // 
             // labelSapInstalation
             // 
