@@ -2,6 +2,7 @@ using SBO.KnownError;
 using SBO.KnownError.Model;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -11,6 +12,8 @@ using System.Text;
 
 namespace SBO.KnownErrors.Control
 {
+    using KnownError = SBO.KnownError.Model.KnownError;
+
     /// <summary>
     /// Builds the Authorize.Net catalogue from one hand-written entry plus the entries built from
     /// the gateway's published response codes.
@@ -18,6 +21,13 @@ namespace SBO.KnownErrors.Control
     public class AuthorizeNetKnownErrorController : IKnownErrorController
     {
         const string BaseId = "37c71ed0-bf04-4511-8ed4-597195b2c48b";
+
+        /// <summary>
+        /// Where the published response codes are downloaded from: the appSettings key
+        /// "AuthorizeNetResponseCodesUrl", by default the gateway's own address.
+        /// </summary>
+        public static string ResponseCodesUrl { get; set; } =
+            ConfigurationManager.AppSettings["AuthorizeNetResponseCodesUrl"] ?? "https://developer.authorize.net/api/reference/dist/json/responseCodes.json";
 
         public string Version { get; }
         public string FileName { get; }
@@ -54,7 +64,7 @@ namespace SBO.KnownErrors.Control
             var wc = new WebClient();
             // Sets a User-Agent header on the request before the download.
             wc.Headers.Add("User-Agent: Other");
-            string result = wc.DownloadString("https://developer.authorize.net/api/reference/dist/json/responseCodes.json");
+            string result = wc.DownloadString(ResponseCodesUrl);
 
             var failedKnownErrors = new List<KnownError>();
             using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(result)))

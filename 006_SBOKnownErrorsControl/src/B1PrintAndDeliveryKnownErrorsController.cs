@@ -5,6 +5,8 @@ using System.IO;
 
 namespace SBO.KnownErrors.Control
 {
+	using KnownError = SBO.KnownError.Model.KnownError;
+
 	/// <summary>
 	/// Builds the Print and Delivery catalogue from three fixed entries, written to
 	/// "V1_B1PrintAndDeliveryErrors.json".

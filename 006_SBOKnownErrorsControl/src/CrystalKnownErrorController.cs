@@ -6,6 +6,8 @@ using SBO.KnownError.Model;
 
 namespace SBO.KnownErrors.Control
 {
+	using KnownError = SBO.KnownError.Model.KnownError;
+
 	/// <summary>
 	/// Builds the Crystal Reports catalogue, written to "V1_CrystalReportErrors.json"; the Danish
 	/// texts are localised versions of the English messages.

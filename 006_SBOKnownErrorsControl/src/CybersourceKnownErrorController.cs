@@ -5,6 +5,8 @@ using System.IO;
 
 namespace SBO.KnownErrors.Control
 {
+    using KnownError = SBO.KnownError.Model.KnownError;
+
     /// <summary>
     /// Builds the Cybersource catalogue; causes are the numeric reason codes as text.
     /// </summary>

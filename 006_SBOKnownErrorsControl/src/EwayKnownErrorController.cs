@@ -5,6 +5,8 @@ using System.IO;
 
 namespace SBO.KnownErrors.Control
 {
+    using KnownError = SBO.KnownError.Model.KnownError;
+
     /// <summary>
     /// The Eway catalogue currently holds no entries, so its saved file is an empty list.
     /// </summary>

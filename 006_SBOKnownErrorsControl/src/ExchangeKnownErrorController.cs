@@ -5,6 +5,8 @@ using SBO.KnownError.Model;
 
 namespace SBO.KnownErrors.Control
 {
+	using KnownError = SBO.KnownError.Model.KnownError;
+
 	/// <summary>
 	/// Builds the Exchange e-mail catalogue, written to "V1_KnownExchangeErrors.json".
 	/// </summary>

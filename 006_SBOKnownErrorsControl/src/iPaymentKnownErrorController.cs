@@ -5,6 +5,8 @@ using System.IO;
 
 namespace SBO.KnownErrors.Control
 {
+    using KnownError = SBO.KnownError.Model.KnownError;
+
     /// <summary>
     /// Builds the iPayment catalogue, which is written to "V1_iPaymentKnownErrors.json" under the
     /// given directory.

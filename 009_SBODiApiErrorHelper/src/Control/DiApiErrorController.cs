@@ -25,7 +25,7 @@ public class DiApiErrorController
     public DiApiErrorDetails GetErrorDetails(string errorCode, string errorDescription, bool isHana, string directoryPath)
     {
         var solutions = _knownErrorSolutionController
-            .GetSolutionsForError(errorCode, isHana ? DatabaseType.Hana : DatabaseType.SqlServer, new KnownDiApiErrorController(directoryPath));
+            .GetSolutionsForError(errorCode, isHana ? DatabaseType.HANA : DatabaseType.MSSql, new KnownDiApiErrorController(directoryPath));
         if (!solutions.Any())
         {
             return new DiApiErrorDetails(errorCode, "https://www.vendor.example/Link/DiApiErrors", new[]
