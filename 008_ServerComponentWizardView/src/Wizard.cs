@@ -116,7 +116,7 @@ namespace ServerComponent.Wizard.View
             if (sapServerResult != null)
             {
                 tbServer.Text = sapServerResult.ServerName;
-                if (sapServerResult.DbType == DiApiConnectionHelper.Model.DiApiServerInfoDbType.HANADB)
+                if (sapServerResult.DbType == DiApiConnectionHelper.Model.DiApiServerInfoDbType.Hana)
                 {
                     comboServerType.SelectedIndex = comboServerType.FindStringExact(ServerHana);
                 }
