@@ -43,8 +43,8 @@ public class DiApiErrorController
     }
 
     /// <summary>
-    /// Every known solution is given FiftyFifty and an empty id, and MoreInfo comes only from the
-    /// first solution; an empty list gives a null MoreInfo.
+    /// Every known solution is given FiftyFifty and its reason as id, so that ticks are kept per
+    /// reason; MoreInfo comes only from the first solution, and an empty list gives a null MoreInfo.
     /// </summary>
     public DiApiErrorDetails ConvertSolution(List<Solution> solutions, string errorCode, string errorDescription)
     {
@@ -52,7 +52,7 @@ public class DiApiErrorController
         foreach (var solution  in solutions)
         {
             possibleSolutions.Add(new PossibleSolutions(solution.Reason, solution.ReasonDetails,
-                solution.PossibleSolution, LikelyhoodOfThisBeingTheReason.FiftyFifty, ""));
+                solution.PossibleSolution, LikelyhoodOfThisBeingTheReason.FiftyFifty, solution.Reason));
         }
 
         var first = solutions.FirstOrDefault();
