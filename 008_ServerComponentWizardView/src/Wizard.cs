@@ -8,7 +8,7 @@ using Attachments;
 using Common.Logging;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using SBO.DiApiErrorHelper;
 using SBO.DiApiErrorHelper.Model;
 using SBO.DiApiErrorHelper.View;

@@ -27,7 +27,7 @@ namespace DevExpress.XtraGrid
             AllowUserToAddRows = false,
             AllowUserToDeleteRows = false,
             BackgroundColor = SystemColors.Window,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect
+            EditMode = DataGridViewEditMode.EditOnEnter
         };
 
         public GridControl()

@@ -17,6 +17,7 @@ namespace DevExpress.XtraWizard
 
     public class BaseWizardPage : Panel
     {
+        public string DescriptionText { get; set; }
     }
 
     public class WelcomeWizardPage : BaseWizardPage
@@ -57,7 +58,7 @@ namespace DevExpress.XtraWizard
 
     public class WizardControl : Control, ISupportInitialize
     {
-        private readonly Label _title = new Label { Dock = DockStyle.Top, Height = 36, Font = new Font(FontFamily.GenericSansSerif, 12f), Padding = new Padding(8, 8, 0, 0) };
+        private readonly Label _title = new Label { Dock = DockStyle.Top, Height = 44, Padding = new Padding(8, 8, 0, 0) };
         private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
         private readonly Button _cancel = new Button { Text = "Cancel" };
         private readonly Button _finish = new Button { Text = "Finish" };
@@ -132,7 +133,7 @@ namespace DevExpress.XtraWizard
             var page = Pages[index];
             page.Visible = true;
             page.BringToFront();
-            _title.Text = page.Text;
+            _title.Text = page.Text + (string.IsNullOrEmpty(page.DescriptionText) ? "" : Environment.NewLine + page.DescriptionText);
             _back.Enabled = index > 0;
             _next.Visible = index < Pages.Count - 1;
             _finish.Visible = page is CompletionWizardPage;

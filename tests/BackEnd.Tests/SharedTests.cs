@@ -8,6 +8,7 @@ using System.Reflection.Emit;
 using Common.Logging;
 using Npgsql;
 using ServerComponent.Shared.Control;
+using ServerComponent.Shared.Control.Tsql;
 using ServerComponent.Shared.Model;
 using Xunit;
 

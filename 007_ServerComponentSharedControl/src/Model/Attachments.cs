@@ -6,4 +6,17 @@ namespace Attachments
     public interface IAttachmentProvider
     {
     }
+
+    /// <summary>
+    /// Keeps attachments in a folder.
+    /// </summary>
+    public class FolderAttachmentProvider : IAttachmentProvider
+    {
+        public FolderAttachmentProvider(string folder)
+        {
+            Folder = folder;
+        }
+
+        public string Folder { get; }
+    }
 }

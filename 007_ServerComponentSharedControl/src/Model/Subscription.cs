@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Attachments;
-using ServerComponent.Shared.Control;
+using ServerComponent.Shared.Control.Tsql;
 
 namespace ServerComponent.Shared.Model
 {
