@@ -3,6 +3,7 @@
 set -e
 cd "$(dirname "$0")"
 stubs/Sap.Data.Hana/start.sh
+pgrep -x tinyproxy >/dev/null || tinyproxy
 dotnet build BackEnd.sln -c Debug -nologo -v q
 export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
