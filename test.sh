@@ -3,7 +3,7 @@
 set -e
 cd "$(dirname "$0")"
 stubs/Sap.Data.Hana/start.sh
-pgrep -x tinyproxy >/dev/null || tinyproxy
+pgrep -x tinyproxy >/dev/null || tinyproxy -c stubs/tinyproxy.conf 2>/dev/null
 dotnet build BackEnd.sln -c Debug -nologo -v q
 export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)

@@ -7,6 +7,6 @@ cd "$(dirname "$0")"
 stubs/Sap.Data.Hana/start.sh
 pgrep -f PortalStandIn.exe >/dev/null || (mono stubs/Portal/bin/Debug/net48/PortalStandIn.exe >/tmp/portal-stand-in.log 2>&1 &)
 pgrep -f ServerComponentServiceStandIn.exe >/dev/null || (mono stubs/ServerComponentService/bin/Debug/net48/ServerComponentServiceStandIn.exe >/tmp/service-stand-in.log 2>&1 &)
-pgrep -x tinyproxy >/dev/null || tinyproxy || true
+pgrep -x tinyproxy >/dev/null || tinyproxy -c stubs/tinyproxy.conf 2>/dev/null
 sed "s/MACHINE_NAME/$(hostname)/" stubs/wizard.config > 008_ServerComponentWizardView/bin/Debug/net48/ServerComponent.Wizard.exe.config
 MONO_IOMAP=all exec mono 008_ServerComponentWizardView/bin/Debug/net48/ServerComponent.Wizard.exe "$@"
