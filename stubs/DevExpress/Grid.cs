@@ -20,6 +20,7 @@ namespace DevExpress.XtraGrid
     {
         private object _dataSource;
         private GridView _mainView;
+        private bool _initializing;
         internal readonly DataGridView Table = new DataGridView
         {
             Dock = DockStyle.Fill,
@@ -85,17 +86,23 @@ namespace DevExpress.XtraGrid
         public List<BaseView> ViewCollection { get; } = new List<BaseView>();
         public List<RepositoryItem> RepositoryItems { get; } = new List<RepositoryItem>();
 
-        public void BeginInit() { }
-        public void EndInit() => RefreshColumns();
+        public void BeginInit() => _initializing = true;
+
+        public void EndInit()
+        {
+            _initializing = false;
+            RefreshColumns();
+        }
 
         private GridColumn Column(int index) => _mainView?.Columns[(string)Table.Columns[index].Tag];
 
         /// <summary>
-        /// Shows the view's visible columns in their order, with the editors and options they name.
+        /// Shows the view's visible columns in their order, with the editors and options they name;
+        /// while the designer code initialises the grid, EndInit does it once at the end.
         /// </summary>
         internal void RefreshColumns()
         {
-            if (_mainView == null)
+            if (_mainView == null || _initializing)
             {
                 return;
             }
@@ -106,17 +113,16 @@ namespace DevExpress.XtraGrid
             Table.RowTemplate.Height = (ShowsPreview ? 6 : 1) * Font.Height + 8;
             foreach (var column in _mainView.Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex))
             {
-                var isBool = itemType?.GetProperty(column.FieldName)?.PropertyType == typeof(bool);
-                DataGridViewColumn tableColumn = isBool ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                var property = itemType?.GetProperty(column.FieldName);
+                DataGridViewColumn tableColumn = property?.PropertyType == typeof(bool) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
                 tableColumn.DataPropertyName = column.FieldName;
                 tableColumn.Tag = column.FieldName;
                 tableColumn.HeaderText = column.Caption ?? column.FieldName;
-                tableColumn.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || itemType?.GetProperty(column.FieldName)?.CanWrite == false;
+                tableColumn.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || property?.CanWrite == false;
                 tableColumn.AutoSizeMode = column.ColumnEdit is RepositoryItemMemoEdit ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
-                tableColumn.DefaultCellStyle.WrapMode = column.ColumnEdit is RepositoryItemMemoEdit ? DataGridViewTriState.True : DataGridViewTriState.False;
+                tableColumn.DefaultCellStyle.WrapMode = column.ColumnEdit is RepositoryItemMemoEdit || ShowsPreview ? DataGridViewTriState.True : DataGridViewTriState.False;
                 if (ShowsPreview)
                 {
-                    tableColumn.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
                     tableColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
                 }
                 Table.Columns.Add(tableColumn);
@@ -134,7 +140,6 @@ namespace DevExpress.XtraGrid
             var list = _dataSource is BindingSource source ? source.List : _dataSource as IList;
             return list?.GetType().GetGenericArguments().FirstOrDefault() ?? (list != null && list.Count > 0 ? list[0].GetType() : null);
         }
-
     }
 }
 
