@@ -198,6 +198,7 @@ namespace RendaTo
                 {
                     foreach (DiApiConnectionMethodModel method in comboBoxDiApiConnectMethod.Items)
                     {
+                        method.ActiveSelection = false;
                         if (method.Location == FileLocation.AddOnFolder && fileContent == (int)method.Method)
                         {
                             comboBoxDiApiConnectMethod.SelectedItem = method;
@@ -210,6 +211,7 @@ namespace RendaTo
                 {
                     foreach (DiApiConnectionMethodModel method in comboBoxDiApiConnectMethod.Items)
                     {
+                        method.ActiveSelection = false;
                         if (method.Method == GetValueFromEnum.DiApiConnectMethod.Default)
                         {
                             comboBoxDiApiConnectMethod.SelectedItem = method;

@@ -90,10 +90,13 @@ namespace BackEnd.Tests
         {
             Directory.CreateDirectory(Path.Combine(_addonFolder, "DocumentationFolder"));
             Directory.CreateDirectory(Path.Combine(_userFolder, "CachedData"));
+            Directory.CreateDirectory(Path.Combine(_userFolder, "Eventlogs"));
             new FileOptionController(FileType.UseAdoNet, _userFolder, _addonFolder).CreateFile(FileLocation.AddonDocumentationFolder);
             new FileOptionController(FileType.UseAdoNet, _userFolder, _addonFolder).CreateFile(FileLocation.UserCachedDataFolder);
+            new FileOptionController(FileType.UseAdoNet, _userFolder, _addonFolder).CreateFile(FileLocation.UserEventlogFolder);
             Assert.True(File.Exists(Path.Combine(_addonFolder, "DocumentationFolder", "USE_ADO.txt")));
             Assert.True(File.Exists(Path.Combine(_userFolder, "CachedData", "USE_ADO.txt")));
+            Assert.True(File.Exists(Path.Combine(_userFolder, "Eventlogs", "USE_ADO.txt")));
         }
 
         [Fact]

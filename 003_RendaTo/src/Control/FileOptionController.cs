@@ -243,7 +243,7 @@ namespace RendaTo.Control
                     }
                 case FileLocation.UserEventlogFolder:
                     {
-                        return _userPath + @"Eventlogs";
+                        return _userPath + Path.DirectorySeparatorChar + "Eventlogs";
                     }
                 case FileLocation.UserCachedDataFolder:
                     {

@@ -79,7 +79,7 @@ namespace RendaTo.Control
             {
                 if (localKey != null)
                 {
-                    var installPath = localKey.GetValue("InstallPath").ToString();
+                    var installPath = localKey.GetValue("InstallPath")?.ToString();
 
                     addonLocation1 = installPath;
                     return true;
