@@ -89,7 +89,15 @@ namespace ServerComponent.Worker.DiApi.Control
                 IsReadyForDiCalls = true;
 
                 logger.LogMessage("Startup: Successfully started DI-API Worker client", LogEntryType.Debug);
-            });
+            }).ContinueWith(task =>
+            {
+                // A startup step that throws is logged and emailed like a failed connection, so
+                // the worker does not stay unready without a word.
+                var message = "Startup: Could not start DI-API Worker client - Error: " + task.Exception?.GetBaseException();
+                Console.WriteLine(message);
+                ServiceLocator.Current.GetInstance<ILogController>().LogMessage(message, LogEntryType.Debug);
+                EmailController.SendExceptionEmail(message);
+            }, System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
         }
         
         private static int DetermineBitness()

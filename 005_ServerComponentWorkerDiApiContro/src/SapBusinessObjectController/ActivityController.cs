@@ -406,7 +406,12 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                             }
                         }
 
-                        attachments2.Lines.Add();
+                        // A fresh attachment record already holds one empty line, which is filled
+                        // first; a further file gets a line of its own.
+                        if (!string.IsNullOrEmpty(attachments2.Lines.FileName))
+                        {
+                            attachments2.Lines.Add();
+                        }
                         attachments2.Lines.FileName = file.Filename;
                         attachments2.Lines.SourcePath = outlookAttachmentPath;
                         attachments2.Lines.FileExtension = file.FileExtension;
@@ -429,9 +434,12 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                 }
 
 
-                // The activity's AttachmentEntry is set from the company's last new object key,
-                // parsed as an int.
-                activity.AttachmentEntry = int.Parse(_company.GetNewObjectKey());
+                // Only Add makes a new key: the AttachmentEntry of a new record is set from the
+                // company's last new object key, parsed as an int, and an updated record keeps its own.
+                if (activity.AttachmentEntry == 0)
+                {
+                    activity.AttachmentEntry = int.Parse(_company.GetNewObjectKey());
+                }
             }
 
             var recurrencePattern = transportObject.RecurrencePattern;
@@ -455,6 +463,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                         break;
                     case RecurrenceType.Weekly:
                         activity.RecurrencePattern = RecurrencePatternEnum.rpWeekly;
+                        activity.Interval = recurrencePattern.Interval;
                         activity.Monday = recurrencePattern.DayOfWeekMask.HasFlag(DaysOfWeek.Monday) ? BoYesNoEnum.tYES : BoYesNoEnum.tNO;
                         activity.Tuesday = recurrencePattern.DayOfWeekMask.HasFlag(DaysOfWeek.Tuesday) ? BoYesNoEnum.tYES : BoYesNoEnum.tNO;
                         activity.Wednesday = recurrencePattern.DayOfWeekMask.HasFlag(DaysOfWeek.Wednesday) ? BoYesNoEnum.tYES : BoYesNoEnum.tNO;
@@ -491,7 +500,16 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                     case RecurrenceType.YearlyNth:
                         activity.RecurrencePattern = RecurrencePatternEnum.rpAnnually;
                         activity.RecurrenceSequenceSpecifier = ActivityRecurrenceSequenceSpecifier(recurrencePattern.Instance);
-                        activity.RecurrenceDayOfWeek = GetDayOfWeek(recurrencePattern.DayOfWeekMask);
+                        // The whole masks map as in the monthly case above.
+                        var yearlyWeekDayMask = (int)recurrencePattern.DayOfWeekMask;
+                        if (yearlyWeekDayMask == 62)
+                            activity.RecurrenceDayOfWeek = RecurrenceDayOfWeekEnum.rdowWeekDay;
+                        else if (yearlyWeekDayMask == 65)
+                            activity.RecurrenceDayOfWeek = RecurrenceDayOfWeekEnum.rdowWeekendDay;
+                        else if (yearlyWeekDayMask == 127)
+                            activity.RecurrenceDayOfWeek = RecurrenceDayOfWeekEnum.rdowDay;
+                        else
+                            activity.RecurrenceDayOfWeek = GetDayOfWeek(recurrencePattern.DayOfWeekMask);
                         activity.RecurrenceMonth = recurrencePattern.MonthOfYear;
                         break;
                     default:

@@ -181,9 +181,11 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
             try
             {
                 businessObject = GetBusinessObject();
-                // The return value is not checked, so an unknown CardCode reaches Update with no
-                // record loaded.
-                businessObject.GetByKey(transportObject.CardCode);
+                // An unknown CardCode stops here, before any change is applied.
+                if (!businessObject.GetByKey(transportObject.CardCode))
+                {
+                    throw new Exception("Could not find business partner with card code: " + transportObject.CardCode);
+                }
                 SetHeader(transportObject, businessObject);
 
                 var bpAddresses = businessObject.Addresses;
@@ -359,31 +361,41 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                 }
 
                 // Attachments are added only when an attachments folder is configured. Each item
-                // is appended to the partner's existing attachment entry, and is silently skipped
-                // if that entry cannot be loaded.
+                // is appended to the partner's existing attachment entry; when that entry cannot be
+                // loaded, a new one is added, filling its first empty line, and linked to the partner.
                 if (!string.IsNullOrWhiteSpace(_company.GetCompanyService().GetPathAdmin().AttachmentsFolderPath) && transportObject.Attachments != null)
                 {
                     foreach (IAttachmentModel item in transportObject.Attachments)
                     {
                         Attachments2 attachmentManager = (Attachments2)_company.GetBusinessObject(BoObjectTypes.oAttachments2);
-                        if (attachmentManager.GetByKey(businessObject.AttachmentEntry)) {
+                        var entryExists = attachmentManager.GetByKey(businessObject.AttachmentEntry);
+                        if (entryExists)
+                        {
                             attachmentManager.Lines.Add();
-                            attachmentManager.Lines.FileName = item.Filename;
-                            // The last character is dropped from AttachMentPath. For example,
-                            // "C:\Att\" becomes "C:\Att".
-                            attachmentManager.Lines.SourcePath = _company.AttachMentPath.Remove(_company.AttachMentPath.Length - 1);
-                            attachmentManager.Lines.FileExtension = item.FileExtension;
-                            // With Override set to yes, a file of the same name replaces the
-                            // stored copy.
-                            attachmentManager.Lines.Override = BoYesNoEnum.tYES;
+                        }
+                        attachmentManager.Lines.FileName = item.Filename;
+                        // The last character is dropped from AttachMentPath. For example,
+                        // "C:\Att\" becomes "C:\Att".
+                        attachmentManager.Lines.SourcePath = _company.AttachMentPath.Remove(_company.AttachMentPath.Length - 1);
+                        attachmentManager.Lines.FileExtension = item.FileExtension;
+                        // With Override set to yes, a file of the same name replaces the
+                        // stored copy.
+                        attachmentManager.Lines.Override = BoYesNoEnum.tYES;
 
-                            // The attachment is saved separately before the partner itself, so it
-                            // stays saved even if the partner update below fails.
-                            if (attachmentManager.Update() != 0)
-                            {
-                                throw new Exception(_company.GetLastErrorDescription());
-                            }
-                        }                                               
+                        // The attachment is saved separately before the partner itself, so it
+                        // stays saved even if the partner update below fails. Its COM object is
+                        // released before the result is checked.
+                        var retCode = entryExists ? attachmentManager.Update() : attachmentManager.Add();
+                        Marshal.FinalReleaseComObject(attachmentManager);
+                        if (retCode != 0)
+                        {
+                            throw new Exception(_company.GetLastErrorDescription());
+                        }
+
+                        if (!entryExists)
+                        {
+                            businessObject.AttachmentEntry = int.Parse(_company.GetNewObjectKey());
+                        }
                     }
                 }
 

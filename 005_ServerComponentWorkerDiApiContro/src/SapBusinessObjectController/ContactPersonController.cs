@@ -23,8 +23,8 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
 
         public DiApiCallResult Create(IContactPersonTransportObject transportObject)
         {
-            // The partner is loaded outside the try block, and only the ContactEmployees
-            // collection is released in finally.
+            // The partner is loaded outside the try block; it and the ContactEmployees
+            // collection are released in finally.
             BusinessPartners businessObject = GetBusinessObject();
             businessObject.GetByKey(transportObject.CardCode);
 
@@ -44,7 +44,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                 employee.FirstName = StringHelper.ShortenString(transportObject.FirstName, 50);
                 employee.MiddleName = StringHelper.ShortenString(transportObject.MiddleName, 50);
                 employee.LastName = StringHelper.ShortenString(transportObject.LastName, 50);
-                employee.Title = StringHelper.ShortenString(transportObject.Title, 50);
+                employee.Title = StringHelper.ShortenString(transportObject.Title, 10);
                 employee.Position = StringHelper.ShortenString(transportObject.Position, 90);
 
                 employee.Phone1 = StringHelper.ShortenString(transportObject.Phone1, 20);
@@ -65,12 +65,11 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                         break; 
                 }
 
-                employee.E_Mail = transportObject.EmailAddress;
+                employee.E_Mail = StringHelper.ShortenString(transportObject.EmailAddress, 100);
                 employee.Address = transportObject.Address;
 
                 var udfExs = transportObject.UdfExs;
-                // UdfExs is read without a null check here, unlike in Update.
-                if (udfExs.Count > 0)
+                if (udfExs != null && udfExs.Count > 0)
                 {
                     var field = employee.UserFields.Fields;
                     var udfControoller = new UdfController();
@@ -86,6 +85,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                 // The partner is reloaded so the new line's InternalCode can be read. The code
                 // assumes the added contact is the last line after the reload.
                 businessObject.GetByKey(transportObject.CardCode);
+                Marshal.FinalReleaseComObject(employee);
                 employee = businessObject.ContactEmployees;
                 employee.SetCurrentLine(employee.Count - 1);
                 return new DiApiCallResult(employee.InternalCode);
@@ -93,6 +93,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
             finally
             {
                 Marshal.FinalReleaseComObject(employee);
+                Marshal.FinalReleaseComObject(businessObject);
             }
         }
 
@@ -121,7 +122,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                     employee.FirstName = StringHelper.ShortenString(transportObject.FirstName, 50);
                     employee.MiddleName = StringHelper.ShortenString(transportObject.MiddleName, 50);
                     employee.LastName = StringHelper.ShortenString(transportObject.LastName, 50);
-                    // Title is cut to 10 characters here, but to 50 in Create.
+                    // Title is cut to 10 characters, as in Create.
                     employee.Title = StringHelper.ShortenString(transportObject.Title, 10);
                     employee.Position = StringHelper.ShortenString(transportObject.Position, 90);
 
@@ -144,9 +145,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                             employee.Gender = BoGenderTypes.gt_Undefined;
                             break;
                     }
-                    // This overwrites the 100-character shortened e-mail set above with the full
-                    // value.
-                    employee.E_Mail = transportObject.EmailAddress;
+                    employee.E_Mail = StringHelper.ShortenString(transportObject.EmailAddress, 100);
                     employee.Address = transportObject.Address;
                     var udfExs = transportObject.UdfExs;
                     if (udfExs != null && udfExs.Count > 0)
@@ -171,6 +170,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
             finally
             {
                 Marshal.FinalReleaseComObject(employee);
+                Marshal.FinalReleaseComObject(businessObject);
             }
 
             return new DiApiCallResult();

@@ -175,6 +175,11 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController {
             // Stages with LineNumber -1 are new; a MinValue start date marks an empty placeholder
             // and is skipped.
             var newLines = transportObjectLines.Where(x => x.LineNumber == -1 && x.StartDate != DateTime.MinValue).ToList();
+            // The reload below would discard header and interest changes that no earlier step
+            // stored, so they are stored first when no existing stage was written above.
+            if (stageToBeClosed == null && newLines.Count > 0) {
+                ForceUpdateInUpdateMode(transportObject, sapObject, "Header");
+            }
             foreach (var transportObjectLine in newLines) {
                 ForceGetInUpdateMode(transportObject, sapObject, ref sapSubObject);
 
