@@ -72,8 +72,12 @@ namespace SBO.DiApiErrorHelper.View
                 possibleSolutions.Select(x => new SolutionViewModel(x.Guid, x.Reason, x.ReasonDetails, x.Solution))
                     .ToList();
 
-            // The header fields are filled after the load inside the same try, so a failed load
-            // leaves them empty instead of "?".
+            // The header fields are filled before the load, so a failed load leaves them as given.
+            this.textEditServername.Text = String.IsNullOrWhiteSpace(servername) ? "?" : servername;
+            this.textEditDbType.Text = String.IsNullOrWhiteSpace( dbType ) ? "?" : dbType;
+            this.textEditSapUser.Text = String.IsNullOrWhiteSpace( sapUser ) ? "?" : sapUser;
+            this.textEditDbUser.Text = String.IsNullOrWhiteSpace( databaseUser ) ? "?" : databaseUser;
+
             try
             {
                 foreach (var triedReasonGuid in this._diApiErrorController.LoadCheckedAndTriedReasonGuids(source, exception.ErrorDetails.ErrorCode, databaseName))
@@ -86,11 +90,6 @@ namespace SBO.DiApiErrorHelper.View
                         tried.Done = true;
                     }
                 }
-
-                this.textEditServername.Text = String.IsNullOrWhiteSpace(servername) ? "?" : servername;
-                this.textEditDbType.Text = String.IsNullOrWhiteSpace( dbType ) ? "?" : dbType;
-                this.textEditSapUser.Text = String.IsNullOrWhiteSpace( sapUser ) ? "?" : sapUser;
-                this.textEditDbUser.Text = String.IsNullOrWhiteSpace( databaseUser ) ? "?" : databaseUser;
             }
             catch
             {
