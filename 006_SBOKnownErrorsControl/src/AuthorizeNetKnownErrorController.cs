@@ -61,10 +61,13 @@ namespace SBO.KnownErrors.Control
         /// </summary>
         private List<KnownError> CreateKnownErrorsFromAuthorizeNetDocumentation(List<KnownError> knownErrors)
         {
-            var wc = new WebClient();
-            // Sets a User-Agent header on the request before the download.
-            wc.Headers.Add("User-Agent: Other");
-            string result = wc.DownloadString(ResponseCodesUrl);
+            string result;
+            using (var wc = new WebClient())
+            {
+                // Sets a User-Agent header on the request before the download.
+                wc.Headers.Add("User-Agent: Other");
+                result = wc.DownloadString(ResponseCodesUrl);
+            }
 
             var failedKnownErrors = new List<KnownError>();
             using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(result)))

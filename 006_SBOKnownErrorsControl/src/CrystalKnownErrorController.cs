@@ -61,7 +61,7 @@ namespace SBO.KnownErrors.Control
 			// sentence.
 			knownError.AddCause(new Cause("Special Font that is not compatible with PDF is used", CompareType.RegEx));
 			knownError.AddCause(new Cause("Selected exporter does not support one of the features used in this report"));
-			knownError.AddSolution(new Solution("File Permission error Crystal Report Parameters",
+			knownError.AddSolution(new Solution("Font not compatible with PDF export",
 				"Open your Crystal Report and change used fonts in to one standard TrueType fonts", 
 				"https://www.elderix-it.com/Link/CrystalTrueTypeFont"));
 			return knownError;

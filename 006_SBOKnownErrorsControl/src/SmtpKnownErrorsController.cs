@@ -28,8 +28,6 @@ namespace SBO.KnownErrors.Control
 
         public List<KnownError> CreateKnownErrors()
         {
-            // Both the missing-from-mail and wrong-configured entries are given id 7, so their ids
-            // are the same. No id 8 is used.
             var knownErrors = new List<KnownError>()
             {
                 CreateKnownError(1,"Server does not support secure connections.",
@@ -49,7 +47,7 @@ namespace SBO.KnownErrors.Control
                 "Check that you have entered a valid SMTP Server in the SMTP Settings", MoreInfo),
                 CreateClientWasNotAuthenticatedToSendAnonymousMailKnownError(6),
                 CreateMissingFromMailKnownError(7),
-                CreateWrongConfiguredKnownError(7),
+                CreateWrongConfiguredKnownError(8),
                 CreateAuthenticationRequiredKnownError(9),
                 CreateFailureSendingMailKnownError(10),
                 SenderThreadLimitExceeded(11),
