@@ -409,10 +409,9 @@ namespace ServerComponent.Wizard.View
                                 if (res == DialogResult.Yes)
                                 {
                                     SetServerType((int)detectInfo.Version);
-                                    // Retests with the corrected type. The outcome of that inner
-                                    // test is not used, and the outer call goes on to report
-                                    // success.
-                                    TestConnection(showOkMessage);
+                                    // Retests with the corrected type; that test's outcome, and
+                                    // its OK message, stand for this call.
+                                    return TestConnection(showOkMessage);
                                 }
                             }
                         }
@@ -633,13 +632,15 @@ namespace ServerComponent.Wizard.View
                 if (!string.IsNullOrEmpty(password) && !string.IsNullOrEmpty(username))
                 {
                     splashScreenManager1.ShowWaitForm();
-                    var type = GetMsSqlType();
+                    // The version query runs inside the try, so its failure closes the wait form.
+                    var type = 0;
 
                     // Declared outside try so the DiApiErrorException handler can tell whether the
                     // failure came before or after building the connection info.
                     DatabaseInformation info = null;
                     try
                     {
+                        type = GetMsSqlType();
                         info = GetSapdatabaseInformation();
                         bool success = DiController.TestConnection(info, type, databaseName, username, password);
                         if (success)
@@ -821,6 +822,7 @@ namespace ServerComponent.Wizard.View
             {
                 tbSubscriptionFile.Text = fileDialog.FileName;
             }
+            fileDialog.Dispose();
         }
 
         void BtnReloadDatabasesClick(object sender, EventArgs e)
