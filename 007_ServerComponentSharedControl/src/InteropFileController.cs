@@ -69,11 +69,12 @@ namespace ServerComponent.Shared.Control
         {
             try
             {
-                // Every process with this name is stopped; failures are swallowed so the retry
-                // still runs.
+                // Every process with this name is stopped and waited for, so the retry finds the
+                // library released; failures are swallowed so the retry still runs.
                 foreach (var process in Process.GetProcessesByName("B1Connector.DiApiWorkerClient"))
                 {
                     process.Kill();
+                    process.WaitForExit();
                 }
             }
             catch
