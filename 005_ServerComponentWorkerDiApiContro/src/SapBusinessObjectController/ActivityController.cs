@@ -500,16 +500,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                     case RecurrenceType.YearlyNth:
                         activity.RecurrencePattern = RecurrencePatternEnum.rpAnnually;
                         activity.RecurrenceSequenceSpecifier = ActivityRecurrenceSequenceSpecifier(recurrencePattern.Instance);
-                        // The whole masks map as in the monthly case above.
-                        var yearlyWeekDayMask = (int)recurrencePattern.DayOfWeekMask;
-                        if (yearlyWeekDayMask == 62)
-                            activity.RecurrenceDayOfWeek = RecurrenceDayOfWeekEnum.rdowWeekDay;
-                        else if (yearlyWeekDayMask == 65)
-                            activity.RecurrenceDayOfWeek = RecurrenceDayOfWeekEnum.rdowWeekendDay;
-                        else if (yearlyWeekDayMask == 127)
-                            activity.RecurrenceDayOfWeek = RecurrenceDayOfWeekEnum.rdowDay;
-                        else
-                            activity.RecurrenceDayOfWeek = GetDayOfWeek(recurrencePattern.DayOfWeekMask);
+                        activity.RecurrenceDayOfWeek = GetDayOfWeek(recurrencePattern.DayOfWeekMask);
                         activity.RecurrenceMonth = recurrencePattern.MonthOfYear;
                         break;
                     default:
@@ -563,7 +554,9 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
         }
 
         /// <summary>
-        /// Accepts exactly one day flag. Combined masks throw ArgumentOutOfRangeException.
+        /// Accepts exactly one day flag, or the whole masks that the monthly case maps: 62 for any
+        /// weekday, 65 for any weekend day and 127 for any day. Other combined masks throw
+        /// ArgumentOutOfRangeException.
         /// </summary>
         private static RecurrenceDayOfWeekEnum GetDayOfWeek(DaysOfWeek daysOfWeek)
         {
@@ -583,6 +576,12 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                     return RecurrenceDayOfWeekEnum.rdowFri;
                 case DaysOfWeek.Saturday:
                     return RecurrenceDayOfWeekEnum.rdowSat;
+                case (DaysOfWeek)62:
+                    return RecurrenceDayOfWeekEnum.rdowWeekDay;
+                case (DaysOfWeek)65:
+                    return RecurrenceDayOfWeekEnum.rdowWeekendDay;
+                case (DaysOfWeek)127:
+                    return RecurrenceDayOfWeekEnum.rdowDay;
                 default:
                     throw new ArgumentOutOfRangeException();
             }
