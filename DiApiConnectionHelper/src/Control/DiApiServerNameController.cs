@@ -1,5 +1,3 @@
-using System;
-
 using DiApiConnectionHelper.Model;
 
 namespace DiApiConnectionHelper.Control
@@ -20,10 +18,10 @@ namespace DiApiConnectionHelper.Control
             {
                 var diApiServerInfoDbType = DiApiServerInfoDbType.MsSql;
 
-                var lDiApiCompany = new SAPbobsCOM.CompanyClass ();
+                var diApiCompany = new SAPbobsCOM.CompanyClass ();
 
                 // Only the first registered server is used; others are ignored.
-                var serverName = lDiApiCompany.GetRegisteredServersList ().Fields.Item (0).Value.ToString ();
+                var serverName = diApiCompany.GetRegisteredServersList ().Fields.Item (0).Value.ToString ();
 
                 // A NDB@ prefix (any case) or port 30013 or 30015 marks HANA; every other name
                 // stays MsSql.

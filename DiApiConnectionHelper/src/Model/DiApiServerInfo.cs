@@ -1,5 +1,3 @@
-using SAPbobsCOM;
-
 namespace DiApiConnectionHelper.Model
 {
     public class DiApiServerInfo
