@@ -18,7 +18,7 @@ namespace RendaTo
             this.components = new System.ComponentModel.Container();
             this.OverViewTab = new System.Windows.Forms.TabPage();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.groupBoxSystemInformation = new System.Windows.Forms.GroupBox();
             this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
             this.labelSystemType = new System.Windows.Forms.Label();
             this.labelBitVersion = new System.Windows.Forms.Label();
@@ -37,7 +37,7 @@ namespace RendaTo
             this.comboBoxResetXml = new System.Windows.Forms.ComboBox();
             this.linkLabelLicense = new System.Windows.Forms.LinkLabel();
             this.buttonInstallerLog = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.buttonAddonUserFolder = new System.Windows.Forms.Button();
             this.linkLabelELearning = new System.Windows.Forms.LinkLabel();
             this.linkLabelForum = new System.Windows.Forms.LinkLabel();
             this.buttonAddonFolder = new System.Windows.Forms.Button();
@@ -55,14 +55,14 @@ namespace RendaTo
             this.labelExtendedBusinesslogicLogging = new System.Windows.Forms.Label();
             this.labelExtendedStartupLogging = new System.Windows.Forms.Label();
             this.labelUseAdoNet = new System.Windows.Forms.Label();
-            this.labelUseSpecificFileOptions = new System.Windows.Forms.Label();
+            this.labelUserSpecificFileOptions = new System.Windows.Forms.Label();
             this.panelUseAdoNet = new System.Windows.Forms.Panel();
             this.panelExtendedStartupLogging = new System.Windows.Forms.Panel();
             this.panelExtendedBusinesslogicLogging = new System.Windows.Forms.Panel();
             this.panelOverrideProcessMonitor = new System.Windows.Forms.Panel();
             this.panelConnectionMethod = new System.Windows.Forms.Panel();
             this.labelRestartAddon = new System.Windows.Forms.Label();
-            this.labelSapInstalation = new System.Windows.Forms.Label();
+            this.labelAddonInstallationNotFound = new System.Windows.Forms.Label();
             this.tabControl = new System.Windows.Forms.TabControl();
             this.comboBoxAddons = new System.Windows.Forms.ComboBox();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
@@ -73,7 +73,7 @@ namespace RendaTo
             this.eventLogBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.OverViewTab.SuspendLayout();
             this.flowLayoutPanel1.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.groupBoxSystemInformation.SuspendLayout();
             this.tableLayoutPanel3.SuspendLayout();
             this.groupBoxSapInfo.SuspendLayout();
             this.tableLayoutPanel4.SuspendLayout();
@@ -102,7 +102,7 @@ namespace RendaTo
             // 
             // flowLayoutPanel1
             // 
-            this.flowLayoutPanel1.Controls.Add(this.groupBox1);
+            this.flowLayoutPanel1.Controls.Add(this.groupBoxSystemInformation);
             this.flowLayoutPanel1.Controls.Add(this.groupBoxSapInfo);
             this.flowLayoutPanel1.Controls.Add(this.groupAddonInfo);
             this.flowLayoutPanel1.Controls.Add(this.groupTroubleShooting);
@@ -113,15 +113,15 @@ namespace RendaTo
             this.flowLayoutPanel1.Size = new System.Drawing.Size(315, 374);
             this.flowLayoutPanel1.TabIndex = 7;
             // 
-            // groupBox1
+            // groupBoxSystemInformation
             // 
-            this.groupBox1.Controls.Add(this.tableLayoutPanel3);
-            this.groupBox1.Location = new System.Drawing.Point(3, 3);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(309, 44);
-            this.groupBox1.TabIndex = 1;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "System Information";
+            this.groupBoxSystemInformation.Controls.Add(this.tableLayoutPanel3);
+            this.groupBoxSystemInformation.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxSystemInformation.Name = "groupBoxSystemInformation";
+            this.groupBoxSystemInformation.Size = new System.Drawing.Size(309, 44);
+            this.groupBoxSystemInformation.TabIndex = 1;
+            this.groupBoxSystemInformation.TabStop = false;
+            this.groupBoxSystemInformation.Text = "System Information";
             // 
             // tableLayoutPanel3
             // 
@@ -296,7 +296,7 @@ namespace RendaTo
             this.tableLayoutPanel7.Controls.Add(this.comboBoxResetXml, 10, 0);
             this.tableLayoutPanel7.Controls.Add(this.linkLabelLicense, 0, 2);
             this.tableLayoutPanel7.Controls.Add(this.buttonInstallerLog, 0, 4);
-            this.tableLayoutPanel7.Controls.Add(this.button2, 0, 3);
+            this.tableLayoutPanel7.Controls.Add(this.buttonAddonUserFolder, 0, 3);
             this.tableLayoutPanel7.Controls.Add(this.linkLabelELearning, 10, 1);
             this.tableLayoutPanel7.Controls.Add(this.linkLabelForum, 20, 1);
             this.tableLayoutPanel7.Controls.Add(this.buttonAddonFolder, 15, 3);
@@ -360,19 +360,19 @@ namespace RendaTo
             this.buttonInstallerLog.TabIndex = 14;
             this.buttonInstallerLog.Text = "Elderix Installer Log";
             this.buttonInstallerLog.UseVisualStyleBackColor = true;
-            this.buttonInstallerLog.Click += new System.EventHandler(this.button3_Click);
+            this.buttonInstallerLog.Click += new System.EventHandler(this.buttonInstallerLog_Click);
             // 
-            // button2
+            // buttonAddonUserFolder
             // 
-            this.tableLayoutPanel7.SetColumnSpan(this.button2, 15);
-            this.button2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button2.Location = new System.Drawing.Point(3, 87);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(144, 22);
-            this.button2.TabIndex = 13;
-            this.button2.Text = "Addon User Folder";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.tableLayoutPanel7.SetColumnSpan(this.buttonAddonUserFolder, 15);
+            this.buttonAddonUserFolder.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonAddonUserFolder.Location = new System.Drawing.Point(3, 87);
+            this.buttonAddonUserFolder.Name = "buttonAddonUserFolder";
+            this.buttonAddonUserFolder.Size = new System.Drawing.Size(144, 22);
+            this.buttonAddonUserFolder.TabIndex = 13;
+            this.buttonAddonUserFolder.Text = "Addon User Folder";
+            this.buttonAddonUserFolder.UseVisualStyleBackColor = true;
+            this.buttonAddonUserFolder.Click += new System.EventHandler(this.buttonAddonUserFolder_Click);
             // 
             // linkLabelELearning
             // 
@@ -455,7 +455,7 @@ namespace RendaTo
             this.groupBoxFileOptions.Controls.Add(this.labelDisableLazyDiApiConnect);
             this.groupBoxFileOptions.Controls.Add(this.labelOverrideProcessMonitor);
             this.groupBoxFileOptions.Controls.Add(this.buttonExtendedBusinesslogicLogging);
-            this.groupBoxFileOptions.Controls.Add(this.labelUseSpecificFileOptions);
+            this.groupBoxFileOptions.Controls.Add(this.labelUserSpecificFileOptions);
             this.groupBoxFileOptions.Controls.Add(this.buttonExtendedStartupLogging);
             this.groupBoxFileOptions.Controls.Add(this.panelUseAdoNet);
             this.groupBoxFileOptions.Controls.Add(this.labelUseAdoNet);
@@ -463,7 +463,7 @@ namespace RendaTo
             this.groupBoxFileOptions.Controls.Add(this.panelExtendedStartupLogging);
             this.groupBoxFileOptions.Controls.Add(this.labelExtendedBusinesslogicLogging);
             this.groupBoxFileOptions.Controls.Add(this.panelExtendedBusinesslogicLogging);
-            this.groupBoxFileOptions.Controls.Add(this.labelSapInstalation);
+            this.groupBoxFileOptions.Controls.Add(this.labelAddonInstallationNotFound);
             this.groupBoxFileOptions.Dock = System.Windows.Forms.DockStyle.Right;
             this.groupBoxFileOptions.Location = new System.Drawing.Point(324, 3);
             this.groupBoxFileOptions.Name = "groupBoxFileOptions";
@@ -581,16 +581,16 @@ namespace RendaTo
             this.labelUseAdoNet.Text = "Use Ado Net";
             this.labelUseAdoNet.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // labelUseSpecificFileOptions
+            // labelUserSpecificFileOptions
             // 
-            this.labelUseSpecificFileOptions.AutoSize = true;
-            this.labelUseSpecificFileOptions.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelUseSpecificFileOptions.Location = new System.Drawing.Point(6, 16);
-            this.labelUseSpecificFileOptions.Name = "labelUseSpecificFileOptions";
-            this.labelUseSpecificFileOptions.Size = new System.Drawing.Size(149, 13);
-            this.labelUseSpecificFileOptions.TabIndex = 9;
-            this.labelUseSpecificFileOptions.Text = "User Specific file options";
-            this.labelUseSpecificFileOptions.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelUserSpecificFileOptions.AutoSize = true;
+            this.labelUserSpecificFileOptions.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelUserSpecificFileOptions.Location = new System.Drawing.Point(6, 16);
+            this.labelUserSpecificFileOptions.Name = "labelUserSpecificFileOptions";
+            this.labelUserSpecificFileOptions.Size = new System.Drawing.Size(149, 13);
+            this.labelUserSpecificFileOptions.TabIndex = 9;
+            this.labelUserSpecificFileOptions.Text = "User Specific file options";
+            this.labelUserSpecificFileOptions.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // panelUseAdoNet
             // 
@@ -645,17 +645,17 @@ namespace RendaTo
             this.labelRestartAddon.Text = "Restart SAP Business One before the change takes effect";
             this.labelRestartAddon.Visible = false;
             // 
-            // labelSapInstalation
+            // labelAddonInstallationNotFound
             // 
-            this.labelSapInstalation.AutoSize = true;
-            this.labelSapInstalation.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelSapInstalation.Location = new System.Drawing.Point(73, 90);
-            this.labelSapInstalation.Name = "labelSapInstalation";
-            this.labelSapInstalation.Size = new System.Drawing.Size(232, 17);
-            this.labelSapInstalation.TabIndex = 17;
-            this.labelSapInstalation.Text = "Unable to Locate Addon installation";
-            this.labelSapInstalation.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.labelSapInstalation.Visible = false;
+            this.labelAddonInstallationNotFound.AutoSize = true;
+            this.labelAddonInstallationNotFound.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelAddonInstallationNotFound.Location = new System.Drawing.Point(73, 90);
+            this.labelAddonInstallationNotFound.Name = "labelAddonInstallationNotFound";
+            this.labelAddonInstallationNotFound.Size = new System.Drawing.Size(232, 17);
+            this.labelAddonInstallationNotFound.TabIndex = 17;
+            this.labelAddonInstallationNotFound.Text = "Unable to Locate Addon installation";
+            this.labelAddonInstallationNotFound.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.labelAddonInstallationNotFound.Visible = false;
             // 
             // tabControl
             // 
@@ -744,7 +744,7 @@ namespace RendaTo
             this.Load += new System.EventHandler(this.MainForm_Load);
             this.OverViewTab.ResumeLayout(false);
             this.flowLayoutPanel1.ResumeLayout(false);
-            this.groupBox1.ResumeLayout(false);
+            this.groupBoxSystemInformation.ResumeLayout(false);
             this.tableLayoutPanel3.ResumeLayout(false);
             this.tableLayoutPanel3.PerformLayout();
             this.groupBoxSapInfo.ResumeLayout(false);
@@ -783,14 +783,14 @@ namespace RendaTo
         private System.Windows.Forms.Label labelOverrideProcessMonitor;
         private System.Windows.Forms.Label labelExtendedStartupLogging;
         private System.Windows.Forms.Label labelAddonSpecificFileOptions;
-        private System.Windows.Forms.Label labelUseSpecificFileOptions;
+        private System.Windows.Forms.Label labelUserSpecificFileOptions;
         private System.Windows.Forms.Panel panelUseAdoNet;
         private System.Windows.Forms.Panel panelExtendedStartupLogging;
         private System.Windows.Forms.Panel panelExtendedBusinesslogicLogging;
         private System.Windows.Forms.Panel panelOverrideProcessMonitor;
         private System.Windows.Forms.Panel panelConnectionMethod;
         private System.Windows.Forms.Label labelRestartAddon;
-        private System.Windows.Forms.Label labelSapInstalation;
+        private System.Windows.Forms.Label labelAddonInstallationNotFound;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
         private System.Windows.Forms.GroupBox groupBoxSapInfo;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4;
@@ -811,9 +811,9 @@ namespace RendaTo
         private System.Windows.Forms.LinkLabel linkLabelForum;
         private System.Windows.Forms.LinkLabel linkLabelLicense;
         private System.Windows.Forms.Button buttonAddonFolder;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button buttonAddonUserFolder;
         private System.Windows.Forms.Button buttonInstallerLog;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox groupBoxSystemInformation;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
         private System.Windows.Forms.Label labelSystemType;
         private System.Windows.Forms.Label labelBitVersion;

@@ -38,16 +38,15 @@ namespace RendaTo
             // The connection-method list has to be bound before LoadFileOptions.
             // LoadFileOptionDiApiConnectionMethod walks comboBoxDiApiConnectMethod.Items to find
             // the active entry.
-            OverviewController overViewControler = new OverviewController();
-            List<DiApiConnectionMethodModel> connectionMethod = overViewControler.GetValidValuesDiApiConnectionMethod();
-            comboBoxDiApiConnectMethod.DataSource = connectionMethod;
+            OverviewController overviewController = new OverviewController();
+            comboBoxDiApiConnectMethod.DataSource = overviewController.GetValidValuesDiApiConnectionMethod();
             comboBoxDiApiConnectMethod.DisplayMember = "Name";
 
-            comboBoxResetXml.DataSource = overViewControler.GetValidValuesResetXml();
+            comboBoxResetXml.DataSource = overviewController.GetValidValuesResetXml();
             comboBoxResetXml.DisplayMember = "Name";
 
             LoadFileOptions();
-            LoadSapInfomation();
+            LoadSapInformation();
             LoadAddonInfo();
             LoadSystemInformation();
         }
@@ -66,7 +65,7 @@ namespace RendaTo
         /// </summary>
         private void LoadAddonInfo()
         {
-            var item = (AvaliableAddonsModel)comboBoxAddons.SelectedItem;
+            var item = (AvailableAddonsModel)comboBoxAddons.SelectedItem;
             if (item != null)
             {
                 SystemInformationController sysInfoCont = new SystemInformationController();
@@ -82,7 +81,7 @@ namespace RendaTo
         /// </summary>
         private void LoadFileOptions()
         {          
-            var item = (AvaliableAddonsModel)comboBoxAddons.SelectedItem;
+            var item = (AvailableAddonsModel)comboBoxAddons.SelectedItem;
             if (item != null)
             {
                 SystemInformationController sysInfoCont = new SystemInformationController();
@@ -111,58 +110,31 @@ namespace RendaTo
 
         private void ShowHideFileOptions(string addonLocation)
         {
-            if (string.IsNullOrWhiteSpace(addonLocation))
-            {
-                this.labelUseSpecificFileOptions.Visible = false;
-                this.labelAddonSpecificFileOptions.Visible = false;
-                this.buttonUseAdoNet.Visible = false;
-                this.labelUseAdoNet.Visible = false;
-                this.buttonExtendedStartupLogging.Visible = false;
-                this.labelExtendedStartupLogging.Visible = false;
-                this.buttonExtendedBusinesslogicLogging.Visible = false;
-                this.labelExtendedBusinesslogicLogging.Visible = false;
-                this.buttonOverrideProcessMonitor.Visible = false;
-                this.labelOverrideProcessMonitor.Visible = false;
-                this.buttonDisableLazyDiApiConnect.Visible = false;
-                this.labelDisableLazyDiApiConnect.Visible = false;
-                this.comboBoxDiApiConnectMethod.Visible = false;
-                this.labelDiApiConnectMethod.Visible = false;
-                this.panelConnectionMethod.Visible = false;
+            var addonFound = !string.IsNullOrWhiteSpace(addonLocation);
 
-                this.panelExtendedBusinesslogicLogging.Visible = false;
-                this.panelExtendedStartupLogging.Visible = false;
-                this.panelOverrideProcessMonitor.Visible = false;
-                this.panelUseAdoNet.Visible = false;
-                this.panelDisableLazyDiApiConnect.Visible = false;
+            this.labelUserSpecificFileOptions.Visible = addonFound;
+            this.labelAddonSpecificFileOptions.Visible = addonFound;
+            this.buttonUseAdoNet.Visible = addonFound;
+            this.labelUseAdoNet.Visible = addonFound;
+            this.buttonExtendedStartupLogging.Visible = addonFound;
+            this.labelExtendedStartupLogging.Visible = addonFound;
+            this.buttonExtendedBusinesslogicLogging.Visible = addonFound;
+            this.labelExtendedBusinesslogicLogging.Visible = addonFound;
+            this.buttonOverrideProcessMonitor.Visible = addonFound;
+            this.labelOverrideProcessMonitor.Visible = addonFound;
+            this.buttonDisableLazyDiApiConnect.Visible = addonFound;
+            this.labelDisableLazyDiApiConnect.Visible = addonFound;
+            this.comboBoxDiApiConnectMethod.Visible = addonFound;
+            this.labelDiApiConnectMethod.Visible = addonFound;
+            this.panelConnectionMethod.Visible = addonFound;
 
-                this.labelSapInstalation.Visible = true;
-            }
-            else
-            {
-                this.labelUseSpecificFileOptions.Visible = true;
-                this.labelAddonSpecificFileOptions.Visible = true;
-                this.buttonUseAdoNet.Visible = true;
-                this.labelUseAdoNet.Visible = true;
-                this.buttonExtendedStartupLogging.Visible = true;
-                this.labelExtendedStartupLogging.Visible = true;
-                this.buttonExtendedBusinesslogicLogging.Visible = true;
-                this.labelExtendedBusinesslogicLogging.Visible = true;
-                this.buttonOverrideProcessMonitor.Visible = true;
-                this.labelOverrideProcessMonitor.Visible = true;
-                this.buttonDisableLazyDiApiConnect.Visible = true;
-                this.labelDisableLazyDiApiConnect.Visible = true;
-                this.comboBoxDiApiConnectMethod.Visible = true;
-                this.labelDiApiConnectMethod.Visible = true;
-                this.panelConnectionMethod.Visible = true;
+            this.panelExtendedBusinesslogicLogging.Visible = addonFound;
+            this.panelExtendedStartupLogging.Visible = addonFound;
+            this.panelOverrideProcessMonitor.Visible = addonFound;
+            this.panelUseAdoNet.Visible = addonFound;
+            this.panelDisableLazyDiApiConnect.Visible = addonFound;
 
-                this.panelExtendedBusinesslogicLogging.Visible = true;
-                this.panelExtendedStartupLogging.Visible = true;
-                this.panelOverrideProcessMonitor.Visible = true;
-                this.panelUseAdoNet.Visible = true;
-                this.panelDisableLazyDiApiConnect.Visible = true;
-
-                this.labelSapInstalation.Visible = false;
-            }
+            this.labelAddonInstallationNotFound.Visible = !addonFound;
         }
 
         /// <summary>
@@ -171,7 +143,7 @@ namespace RendaTo
         /// the user-folder file yields no integer. If neither yields one, the Default entry is
         /// selected and no file is written.
         /// </summary>
-        private void LoadFileOptionDiApiConnectionMethod(AvaliableAddonsModel item, string addonLocation)
+        private void LoadFileOptionDiApiConnectionMethod(AvailableAddonsModel item, string addonLocation)
         {
             FileOptionController fileMethodController = new FileOptionController(FileType.DiApiConnectMethod, item.FolderPath, addonLocation);
             int? fileContent = fileMethodController.GetFileContentAsInteger(FileLocation.UserFolder);
@@ -231,13 +203,13 @@ namespace RendaTo
         /// The marker file's presence means on: green indicator and a "Turn Off" button. Its
         /// absence means off. An empty addonLocation leaves the button and panel as they were.
         /// </summary>
-        private void LoadFileOption(string addonLocation, AvaliableAddonsModel item, FileType fileType, FileLocation fileLocation, Button button, Panel panel)
+        private void LoadFileOption(string addonLocation, AvailableAddonsModel item, FileType fileType, FileLocation fileLocation, Button button, Panel panel)
         {
             if (!string.IsNullOrWhiteSpace(addonLocation))
             {
-                FileOptionController fileContoller = new FileOptionController(fileType, item.FolderPath, addonLocation);
+                FileOptionController fileController = new FileOptionController(fileType, item.FolderPath, addonLocation);
 
-                if (!fileContoller.IsFilePresent(fileLocation))
+                if (!fileController.IsFilePresent(fileLocation))
                 {
                     panel.BackgroundImage = Resources.GreyCircle;
                     button.Text = "Turn On";
@@ -252,7 +224,7 @@ namespace RendaTo
 
         private void GetValidValuesInstalledAddons(string selectedAddon)
         {
-            List<AvaliableAddonsModel> listAddons = new List<AvaliableAddonsModel>();
+            List<AvailableAddonsModel> listAddons = new List<AvailableAddonsModel>();
 
             // Add-ons are found as subfolders of the roaming AppData "Elderix IT" folder, and
             // only folders whose names start with "BOY_" count. If the root folder is missing, no
@@ -267,7 +239,7 @@ namespace RendaTo
                     string folderName = new DirectoryInfo(directory).Name;
                     if (folderName.StartsWith("BOY_"))
                     {
-                        listAddons.Add(new AvaliableAddonsModel(controller.GetHumanAddonName(folderName), directory, folderName));
+                        listAddons.Add(new AvailableAddonsModel(controller.GetHumanAddonName(folderName), directory, folderName));
                     }
                 }
 
@@ -278,7 +250,7 @@ namespace RendaTo
                 {
                     // The AddonId match is exact and case-sensitive. When nothing matches, the
                     // combo keeps the first item that data binding selected.
-                    AvaliableAddonsModel selectedItem = listAddons.FirstOrDefault(x => x.AddonId == selectedAddon);
+                    AvailableAddonsModel selectedItem = listAddons.FirstOrDefault(x => x.AddonId == selectedAddon);
                     if (selectedItem != null)
                     {
                         comboBoxAddons.SelectedItem = selectedItem;
@@ -296,12 +268,12 @@ namespace RendaTo
             if (combo.Focused)
             {
                 this.LoadFileOptions();
-                this.LoadSapInfomation();
+                this.LoadSapInformation();
                 this.LoadAddonInfo();
             }
         }
 
-        private void LoadSapInfomation()
+        private void LoadSapInformation()
         {
             SystemInformationController sysCont = new SystemInformationController();
             // The 32-bit and 64-bit client versions are checked independently, so both, one or
@@ -314,14 +286,14 @@ namespace RendaTo
         /// Both controls are cleared first, so a missing version unchecks the box and blanks the
         /// label instead of keeping the previous add-on's value.
         /// </summary>
-        private void SetSapVersion(string sapVersionX86, CheckBox checkboxVersionm, Label labelVersion)
+        private void SetSapVersion(string sapVersion, CheckBox checkBoxVersion, Label labelVersion)
         {
-            checkboxVersionm.Checked = false;
+            checkBoxVersion.Checked = false;
             labelVersion.Text = string.Empty;
-            if (!string.IsNullOrWhiteSpace(sapVersionX86))
+            if (!string.IsNullOrWhiteSpace(sapVersion))
             {
-                checkboxVersionm.Checked = true;
-                labelVersion.Text = sapVersionX86;
+                checkBoxVersion.Checked = true;
+                labelVersion.Text = sapVersion;
             }
         }
 
@@ -355,23 +327,23 @@ namespace RendaTo
         /// </summary>
         private void UpdateFileOptionWithButtonClick(FileType fileType, FileLocation fileLocation, Button button, Panel panel)
         {
-            AvaliableAddonsModel item = (AvaliableAddonsModel)comboBoxAddons.SelectedItem;            
+            AvailableAddonsModel item = (AvailableAddonsModel)comboBoxAddons.SelectedItem;            
             SystemInformationController sysInfoCont = new SystemInformationController();
             string addonLocation = sysInfoCont.GetAddonLocation(item.AddonId);
 
             if (!string.IsNullOrWhiteSpace(addonLocation))
             {
-                FileOptionController fileContoller = new FileOptionController(fileType, item.FolderPath, addonLocation);
-                if (fileContoller.IsFilePresent(fileLocation))
+                FileOptionController fileController = new FileOptionController(fileType, item.FolderPath, addonLocation);
+                if (fileController.IsFilePresent(fileLocation))
                 {
-                    fileContoller.DeleteFile(fileLocation);
+                    fileController.DeleteFile(fileLocation);
                     panel.BackgroundImage = Resources.GreyCircle;
                     button.Text = "Turn On";
                 }
                 else
                 {
                     // On/off markers carry no content; only their presence matters.
-                    fileContoller.CreateFile(fileLocation, null);
+                    fileController.CreateFile(fileLocation, null);
                     panel.BackgroundImage = Resources.GreenCircle;
                     button.Text = "Turn Off";
                 }
@@ -389,10 +361,10 @@ namespace RendaTo
             {
                 DiApiConnectionMethodModel selectedMethod = (DiApiConnectionMethodModel)comboBox.SelectedItem;
 
-                var item = (AvaliableAddonsModel)comboBoxAddons.SelectedItem;
+                var item = (AvailableAddonsModel)comboBoxAddons.SelectedItem;
                 SystemInformationController sysInfoCont = new SystemInformationController();
                 string addonLocation = sysInfoCont.GetAddonLocation(item.AddonId);
-                FileOptionController fileContoller = new FileOptionController(FileType.DiApiConnectMethod, item.FolderPath, addonLocation);
+                FileOptionController fileController = new FileOptionController(FileType.DiApiConnectMethod, item.FolderPath, addonLocation);
 
                 DiApiConnectionMethodModel oldValue = null;
                 // Each previously active entry's file is deleted at that entry's own location.
@@ -404,7 +376,7 @@ namespace RendaTo
                     {
                         method.ActiveSelection = false;
                         oldValue = method;
-                        fileContoller.DeleteFile(method.Location);
+                        fileController.DeleteFile(method.Location);
                     }
                 }
 
@@ -413,24 +385,19 @@ namespace RendaTo
                 // value as text, which GetFileContentAsInteger reads back on load.
                 if (selectedMethod.Method != GetValueFromEnum.DiApiConnectMethod.Default)
                 {
-                    fileContoller.CreateFile(selectedMethod.Location, Convert.ToInt32(selectedMethod.Method).ToString());
+                    fileController.CreateFile(selectedMethod.Location, Convert.ToInt32(selectedMethod.Method).ToString());
                     panelConnectionMethod.BackgroundImage = Resources.GreenCircle;
-
-                    // The restart hint appears only when the method really changes. If no entry
-                    // was active before, oldValue stays null and no hint is shown.
-                    if (oldValue != null && oldValue.Method != selectedMethod.Method)
-                    {
-                        labelRestartAddon.Visible = true;
-                    }
                 }
                 else
                 {
                     panelConnectionMethod.BackgroundImage = Resources.GreyCircle;
+                }
 
-                    if (oldValue != null && oldValue.Method != selectedMethod.Method)
-                    {
-                        labelRestartAddon.Visible = true;
-                    }
+                // The restart hint appears only when the method really changes. If no entry was
+                // active before, oldValue stays null and no hint is shown.
+                if (oldValue != null && oldValue.Method != selectedMethod.Method)
+                {
+                    labelRestartAddon.Visible = true;
                 }
             }
         }
@@ -439,7 +406,7 @@ namespace RendaTo
         {
             ResetXmlModel selectedMode = (ResetXmlModel)comboBoxResetXml.SelectedItem;
 
-            AvaliableAddonsModel item = (AvaliableAddonsModel)comboBoxAddons.SelectedItem;
+            AvailableAddonsModel item = (AvailableAddonsModel)comboBoxAddons.SelectedItem;
 
             OverviewController helper = new OverviewController();
             helper.ResetXml(selectedMode.Mode, item);
@@ -468,7 +435,7 @@ namespace RendaTo
 
         private void buttonAddonFolder_Click(object sender, EventArgs e)
         {
-            var item = (AvaliableAddonsModel)comboBoxAddons.SelectedItem;
+            var item = (AvailableAddonsModel)comboBoxAddons.SelectedItem;
             if (item != null)
             {
                 SystemInformationController sysInfoCont = new SystemInformationController();
@@ -483,16 +450,16 @@ namespace RendaTo
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonAddonUserFolder_Click(object sender, EventArgs e)
         {
-            var item = (AvaliableAddonsModel)comboBoxAddons.SelectedItem;
+            var item = (AvailableAddonsModel)comboBoxAddons.SelectedItem;
             if (item != null && Directory.Exists(item.FolderPath))
             {
                 Process.Start(item.FolderPath);
             }
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonInstallerLog_Click(object sender, EventArgs e)
         {
             // The installer log is looked for at this fixed path at the root of C:, whatever
             // add-on is selected.

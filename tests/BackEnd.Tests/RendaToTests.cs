@@ -103,7 +103,7 @@ namespace BackEnd.Tests
         public void ResetXmlForTheCurrentUserDeletesCachedData()
         {
             Directory.CreateDirectory(Path.Combine(_userFolder, "CachedData", "Forms"));
-            var addon = new AvaliableAddonsModel("Test", _userFolder, "BOY_NOT_INSTALLED");
+            var addon = new AvailableAddonsModel("Test", _userFolder, "BOY_NOT_INSTALLED");
             new OverviewController().ResetXml(ResetXmlMode.CurrentUser, addon);
             Assert.False(Directory.Exists(Path.Combine(_userFolder, "CachedData")));
             new OverviewController().ResetXml(ResetXmlMode.AllUsers, addon);

@@ -143,25 +143,12 @@ namespace RendaTo.Control
             // The path is built first, so an unknown file type or location throws before anything
             // is written.
             var file = GetFilePath(location);
-            switch (location)
+
+            // Encoding.UTF8 writes a byte order mark. The readers also pass UTF-8, so it is stripped
+            // before the text is returned or parsed.
+            using (var writer = new StreamWriter(file, false, Encoding.UTF8))
             {
-                case FileLocation.UserFolder:
-                case FileLocation.UserEventlogFolder:
-                case FileLocation.UserCachedDataFolder:
-                case FileLocation.AddonDocumentationFolder:
-                case FileLocation.AddonResourceFolder:
-                case FileLocation.AddOnFolder:
-                    {
-                        // Encoding.UTF8 writes a byte order mark. The readers also pass UTF-8, so
-                        // it is stripped before the text is returned or parsed.
-                        using (var writer = new StreamWriter(file, false, Encoding.UTF8))
-                        {
-                            writer.Write(content);
-                        }
-                        break;
-                    }
-                default:
-                    throw new ArgumentOutOfRangeException(nameof(location));
+                writer.Write(content);
             }
         }
 
@@ -171,23 +158,7 @@ namespace RendaTo.Control
         /// </summary>
         public void DeleteFile(FileLocation location)
         {
-            var file = GetFilePath(location);
-
-            switch (location)
-            {
-                case FileLocation.UserFolder:
-                case FileLocation.UserEventlogFolder:
-                case FileLocation.UserCachedDataFolder:
-                case FileLocation.AddonDocumentationFolder:
-                case FileLocation.AddonResourceFolder:
-                case FileLocation.AddOnFolder:
-                    {
-                        File.Delete(file);
-                        break;
-                    }
-                default:
-                    throw new ArgumentOutOfRangeException(nameof(location));
-            }
+            File.Delete(GetFilePath(location));
         }
 
         public FileType GetFileType()

@@ -66,7 +66,7 @@ namespace RendaTo.Control
             };
         }
 
-        public void ResetXml(ResetXmlMode resetXmlMode, AvaliableAddonsModel addon)
+        public void ResetXml(ResetXmlMode resetXmlMode, AvailableAddonsModel addon)
         {
             switch (resetXmlMode)
             {
@@ -89,7 +89,7 @@ namespace RendaTo.Control
         /// A new GUID on every call means the written value always differs from the previous one.
         /// Nothing is written or shown when no add-on location is found.
         /// </summary>
-        private static void ResetXmlForAllUsers(AvaliableAddonsModel addon)
+        private static void ResetXmlForAllUsers(AvailableAddonsModel addon)
         {
             var informationController = new SystemInformationController();
 
@@ -113,7 +113,7 @@ namespace RendaTo.Control
         /// Deletes the whole CachedData tree recursively; nothing happens when the folder does not
         /// exist.
         /// </summary>
-        private void ResetXmlForCurrentUser(AvaliableAddonsModel addon)
+        private void ResetXmlForCurrentUser(AvailableAddonsModel addon)
         {
             var cachedDataFolder = addon.FolderPath + @"\CachedData";
             if (Directory.Exists(cachedDataFolder))

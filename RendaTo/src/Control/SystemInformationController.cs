@@ -26,66 +26,64 @@ namespace RendaTo.Control
 
             // Fallback to the known default install folders, tried only for these four IDs. Any
             // other ID yields an empty string.
-            var argetLocation = new List<string>();
+            var targetLocations = new List<string>();
 
-            var pathX86B1UP = $@"\SAP\SAP Business One\AddOns\BOY\B1 Usability Package";
-            var pathX86IPAY = $@"\SAP\SAP Business One\AddOns\BOY\B1 iPayment";
+            var usabilityPackagePath = @"\SAP\SAP Business One\AddOns\BOY\B1 Usability Package";
+            var iPaymentPath = @"\SAP\SAP Business One\AddOns\BOY\B1 iPayment";
 
             switch (addonName)
             {
                 case "BOY_USABILITY":
                 {
-                    argetLocation.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) +
-                                      pathX86B1UP);
-                    argetLocation.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) +
-                                      pathX86B1UP + @"\X86Client");
+                    targetLocations.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) +
+                                        usabilityPackagePath);
+                    targetLocations.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) +
+                                        usabilityPackagePath + @"\X86Client");
 
                     break;
                 }
                 case "BOY_USABILITY_X64":
                 {
-                    argetLocation.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + pathX86B1UP);
-                    argetLocation.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) +
-                                      pathX86B1UP + @"\X64Client");
+                    targetLocations.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + usabilityPackagePath);
+                    targetLocations.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) +
+                                        usabilityPackagePath + @"\X64Client");
                     break;
                 }
                 case "BOY_IPAYMENT":
                 {
-                    argetLocation.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) +
-                                      pathX86IPAY);
-                    argetLocation.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) +
-                                      pathX86IPAY + @"\X86Client");
+                    targetLocations.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) +
+                                        iPaymentPath);
+                    targetLocations.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) +
+                                        iPaymentPath + @"\X86Client");
                     break;
                 }
                 case "BOY_IPAYMENT_X64":
                 {
-                    argetLocation.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + pathX86IPAY);
-                    argetLocation.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) +
-                                      pathX86IPAY + @"\X64Client");
+                    targetLocations.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + iPaymentPath);
+                    targetLocations.Add(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) +
+                                        iPaymentPath + @"\X64Client");
                     break;
                 }
             }
 
             // Longest path first, so the client subfolder wins over the base folder when both
             // exist.
-            var location = argetLocation.OrderByDescending(x => x.Length).FirstOrDefault(Directory.Exists);
+            var location = targetLocations.OrderByDescending(x => x.Length).FirstOrDefault(Directory.Exists);
 
             return location ?? String.Empty;
         }
 
-        private bool GetLocation(string key, out string addonLocation1)
+        private bool GetLocation(string key, out string addonLocation)
         {
             using (var localKey = Registry.LocalMachine.OpenSubKey(key))
             {
                 if (localKey != null)
                 {
-                    var installPath = localKey.GetValue("InstallPath")?.ToString();
-
-                    addonLocation1 = installPath;
+                    addonLocation = localKey.GetValue("InstallPath")?.ToString();
                     return true;
                 }
             }
-            addonLocation1 = string.Empty;
+            addonLocation = string.Empty;
 
             return false;
         }

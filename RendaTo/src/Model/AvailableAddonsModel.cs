@@ -6,9 +6,9 @@ namespace RendaTo.Model
     /// AddonId is used for the registry lookup of the install folder; FolderPath is where the
     /// current-user reset deletes CachedData.
     /// </summary>
-    public class AvaliableAddonsModel
+    public class AvailableAddonsModel
     {
-        public AvaliableAddonsModel(string name, string folderPath, string addonId)
+        public AvailableAddonsModel(string name, string folderPath, string addonId)
         {
             Name = name;
             FolderPath = folderPath;

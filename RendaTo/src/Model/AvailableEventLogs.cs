@@ -5,9 +5,9 @@ namespace RendaTo.Model
     /// <summary>
     /// Names one event log file by display name, file path and log date.
     /// </summary>
-    public class AvaliableEventLogs
+    public class AvailableEventLogs
     {
-        public AvaliableEventLogs(string name, string path, DateTime logDate)
+        public AvailableEventLogs(string name, string path, DateTime logDate)
         {
             Name = name;
             Path = path;
