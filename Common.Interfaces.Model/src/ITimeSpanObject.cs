@@ -1,5 +1,3 @@
-using System;
-
 namespace Common.Interfaces.Model
 {
     /// <summary>

@@ -1,7 +1,5 @@
 namespace Common.Interfaces.Model
 {
-    using System;
-
     /// <summary>
     /// Writes one UDF value to a business partner or a contact person, chosen by CardCode and
     /// ContactPersonCode.
