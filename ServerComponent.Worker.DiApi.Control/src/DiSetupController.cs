@@ -122,7 +122,7 @@ namespace ServerComponent.Worker.DiApi.Control
             // database can hold startup for about 27 minutes.
             var maxTries = 10;
             var counter = 0;
-            while (!false)
+            while (true)
             {
                 try
                 {

@@ -172,8 +172,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
             if (activityCode != null)
             {
                 activityParams.ActivityCode = activityCode.Value;
-                var activity = businessService.GetActivity(activityParams);
-                return activity;
+                return businessService.GetActivity(activityParams);
             }
 
             return (Activity)businessService.GetDataInterface(ActivitiesServiceDataInterfaces.asActivity);
@@ -182,8 +181,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
         private ActivitiesService GetService()
         {
             var companyService = (CompanyService)_company.GetCompanyService();
-            var activitiesService = (ActivitiesService)companyService.GetBusinessService(ServiceTypes.ActivitiesService);
-            return activitiesService;
+            return (ActivitiesService)companyService.GetBusinessService(ServiceTypes.ActivitiesService);
         }
 
         /// <summary>
@@ -205,11 +203,8 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                 {
                     if (previousActivity.SalesOpportunityId != 0)
                     {
-                        var prevSalesOpportunityId = previousActivity.SalesOpportunityId;
-                        var prevSalesOpportunityLine = previousActivity.SalesOpportunityLine;
-
-                        activity.SalesOpportunityId = prevSalesOpportunityId;
-                        activity.SalesOpportunityLine = prevSalesOpportunityLine;
+                        activity.SalesOpportunityId = previousActivity.SalesOpportunityId;
+                        activity.SalesOpportunityLine = previousActivity.SalesOpportunityLine;
                     }
                 }
             }
@@ -341,8 +336,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
             var udfs = transportObject.Udfs;
             if (udfs != null && udfs.Count > 0)
             {
-                var aFields = activity.UserFields;
-                _udfController.UpdateUdfs(aFields, udfs);
+                _udfController.UpdateUdfs(activity.UserFields, udfs);
             }
 
             // Attachments are processed only when the first entry has a path. The later entries
@@ -479,18 +473,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                     case RecurrenceType.MonthlyNth:
                         activity.RecurrencePattern = RecurrencePatternEnum.rpMonthly;
                         activity.RecurrenceSequenceSpecifier = ActivityRecurrenceSequenceSpecifier(recurrencePattern.Instance);
-                        var weekDayMask = (int)recurrencePattern.DayOfWeekMask;
-                        // Three whole masks are handled before single days. The code maps 62 to
-                        // any weekday, 65 to any weekend day and 127 to any day. Any other mask
-                        // must be a single day, or GetDayOfWeek throws.
-                        if (weekDayMask == 62)
-                            activity.RecurrenceDayOfWeek = RecurrenceDayOfWeekEnum.rdowWeekDay;
-                        else if (weekDayMask == 65)
-                            activity.RecurrenceDayOfWeek = RecurrenceDayOfWeekEnum.rdowWeekendDay;
-                        else if (weekDayMask == 127)
-                            activity.RecurrenceDayOfWeek = RecurrenceDayOfWeekEnum.rdowDay;
-                        else
-                            activity.RecurrenceDayOfWeek = GetDayOfWeek(recurrencePattern.DayOfWeekMask);
+                        activity.RecurrenceDayOfWeek = GetDayOfWeek(recurrencePattern.DayOfWeekMask);
                         break;
                     case RecurrenceType.Yearly:
                         activity.RecurrencePattern = RecurrencePatternEnum.rpAnnually;
@@ -554,9 +537,8 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
         }
 
         /// <summary>
-        /// Accepts exactly one day flag, or the whole masks that the monthly case maps: 62 for any
-        /// weekday, 65 for any weekend day and 127 for any day. Other combined masks throw
-        /// ArgumentOutOfRangeException.
+        /// Accepts exactly one day flag, or one of the whole masks: 62 for any weekday, 65 for any
+        /// weekend day and 127 for any day. Other combined masks throw ArgumentOutOfRangeException.
         /// </summary>
         private static RecurrenceDayOfWeekEnum GetDayOfWeek(DaysOfWeek daysOfWeek)
         {

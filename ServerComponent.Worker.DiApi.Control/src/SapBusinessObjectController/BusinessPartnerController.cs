@@ -100,13 +100,6 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                     employee.Fax = contact.Fax;
                     employee.MobilePhone = contact.Mobile;
                 }
-                // SetHeader has already set these four fields, so this writes the same values a
-                // second time.
-                businessObject.Phone1 = transportObject.Phone1;
-                businessObject.Phone2 = transportObject.Phone2;
-                businessObject.Fax = transportObject.Fax;
-                businessObject.Cellular = transportObject.Mobile;
-
                 // The Addresses collection starts with one empty line. The first named address
                 // fills that line, and each later one calls Add first. Addresses with a blank name
                 // are skipped entirely.
@@ -468,8 +461,8 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
             if (udfExs != null && udfExs.Count > 0)
             {
                 var field = businessObject.UserFields.Fields;
-                var udfControoller = new UdfController();
-                udfControoller.UpdateUdfs(field, udfExs);
+                var udfController = new UdfController();
+                udfController.UpdateUdfs(field, udfExs);
             }
         }
     }

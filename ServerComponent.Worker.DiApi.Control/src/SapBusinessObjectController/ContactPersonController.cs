@@ -72,8 +72,8 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                 if (udfExs != null && udfExs.Count > 0)
                 {
                     var field = employee.UserFields.Fields;
-                    var udfControoller = new UdfController();
-                    udfControoller.UpdateUdfs(field, udfExs);
+                    var udfController = new UdfController();
+                    udfController.UpdateUdfs(field, udfExs);
                 }
 
                 var result = businessObject.Update();
@@ -145,14 +145,13 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController
                             employee.Gender = BoGenderTypes.gt_Undefined;
                             break;
                     }
-                    employee.E_Mail = StringHelper.ShortenString(transportObject.EmailAddress, 100);
                     employee.Address = transportObject.Address;
                     var udfExs = transportObject.UdfExs;
                     if (udfExs != null && udfExs.Count > 0)
                     {
                         var field = employee.UserFields.Fields;
-                        var udfControoller = new UdfController();
-                        udfControoller.UpdateUdfs(field, udfExs);
+                        var udfController = new UdfController();
+                        udfController.UpdateUdfs(field, udfExs);
                     }
 
                     var result = businessObject.Update();

@@ -27,15 +27,15 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController {
         public DiApiCallResult Create(ISalesOpportunityTransportObject transportObject) {
             SalesOpportunities sapObject = null;
             SalesOpportunitiesLines sapSubObject = null;
-            SalesOpportunitiesInterests sapSubObject2 = null;
+            SalesOpportunitiesInterests sapInterestsObject = null;
             try {
                 _company.StartTransaction();
                 sapObject = (SalesOpportunities)this._company.GetBusinessObject(BoObjectTypes.oOpportunities);
                 sapSubObject = sapObject.Lines;
-                sapSubObject2 = sapObject.Interests;
+                sapInterestsObject = sapObject.Interests;
 
                 this.SetHeaderData(transportObject, sapObject);
-                this.SetLineInterestRanges(transportObject, sapSubObject2);
+                this.SetLineInterestRanges(transportObject, sapInterestsObject);
                 this.SetLineStages(transportObject, sapObject, sapSubObject);
 
                 // Despite Create, the object is stored with Update; when stages are added with key
@@ -76,8 +76,8 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController {
                     Marshal.FinalReleaseComObject(sapObject);
                 if (sapSubObject != null)
                     Marshal.FinalReleaseComObject(sapSubObject);
-                if (sapSubObject2 != null)
-                    Marshal.FinalReleaseComObject(sapSubObject2);
+                if (sapInterestsObject != null)
+                    Marshal.FinalReleaseComObject(sapInterestsObject);
                 GC.Collect();
             }
 
@@ -89,7 +89,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController {
         public DiApiCallResult Update(ISalesOpportunityTransportObject transportObject) {
             SalesOpportunities sapObject = null;
             SalesOpportunitiesLines sapSubObject = null;
-            SalesOpportunitiesInterests sapSubObject2 = null;
+            SalesOpportunitiesInterests sapInterestsObject = null;
             try {
                 _company.StartTransaction();
                 sapObject = (SalesOpportunities)this._company.GetBusinessObject(BoObjectTypes.oOpportunities);
@@ -97,10 +97,10 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController {
                 // unloaded and the following Update reports the error.
                 sapObject.GetByKey(transportObject.PrimaryKey);
                 sapSubObject = sapObject.Lines;
-                sapSubObject2 = sapObject.Interests;
+                sapInterestsObject = sapObject.Interests;
 
                 this.SetHeaderData(transportObject, sapObject);
-                this.SetLineInterestRanges(transportObject, sapSubObject2);
+                this.SetLineInterestRanges(transportObject, sapInterestsObject);
                 this.SetLineStages(transportObject, sapObject, sapSubObject);
 
                 if (sapObject.Update() != 0)
@@ -132,8 +132,8 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController {
                     Marshal.FinalReleaseComObject(sapObject);
                 if (sapSubObject != null)
                     Marshal.FinalReleaseComObject(sapSubObject);
-                if (sapSubObject2 != null)
-                    Marshal.FinalReleaseComObject(sapSubObject2);
+                if (sapInterestsObject != null)
+                    Marshal.FinalReleaseComObject(sapInterestsObject);
                 GC.Collect();
             }
 
@@ -215,8 +215,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController {
         /// for all later steps.
         /// </summary>
         private void ForceAddAndUpdatePrimaryKey(ISalesOpportunityTransportObject transportObject, SalesOpportunities sapObject) {
-            var res = sapObject.Add();
-            if (res != 0) {
+            if (sapObject.Add() != 0) {
                 throw new Exception(this._company.GetLastErrorDescription());
             }
 
@@ -245,8 +244,7 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController {
             // Skipped with key 0 because the object is added later through
             // ForceAddAndUpdatePrimaryKey.
             if (transportObject.PrimaryKey != 0) {
-                var updateRes = sapObject.Update();
-                if (updateRes != 0) {
+                if (sapObject.Update() != 0) {
                     throw new Exception(this._company.GetLastErrorDescription() + " (Force + " + source +")");
                 }
             }
@@ -604,16 +602,6 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController {
                     if (sapSubObject.Count != 1 || sapSubObject.InterestId != 0) {
                         sapSubObject.Add();
                     }
-
-                    sapSubObject.InterestId = transportObjectLine.InterestId;
-                    sapSubObject.PrimaryInterest = transportObjectLine.IsPrimaryInterest ? BoYesNoEnum.tYES : BoYesNoEnum.tNO;
-
-                    var udfs = transportObjectLine.Udfs;
-
-                    if (udfs != null && udfs.Count > 0) {
-                        var fields = sapSubObject.UserFields.Fields;
-                        _udfController.UpdateUdfs(fields, udfs);
-                    }
                 }
                 else {
                     // An existing row number not found on the loaded opportunity is added as a new
@@ -624,16 +612,16 @@ namespace ServerComponent.Worker.DiApi.Control.SapBusinessObjectController {
                     else {
                         sapSubObject.Add();
                     }
+                }
 
-                    sapSubObject.InterestId = transportObjectLine.InterestId;
-                    sapSubObject.PrimaryInterest = transportObjectLine.IsPrimaryInterest ? BoYesNoEnum.tYES : BoYesNoEnum.tNO;
+                sapSubObject.InterestId = transportObjectLine.InterestId;
+                sapSubObject.PrimaryInterest = transportObjectLine.IsPrimaryInterest ? BoYesNoEnum.tYES : BoYesNoEnum.tNO;
 
-                    var udfs = transportObjectLine.Udfs;
+                var udfs = transportObjectLine.Udfs;
 
-                    if (udfs != null && udfs.Count > 0) {
-                        var fields = sapSubObject.UserFields.Fields;
-                        _udfController.UpdateUdfs(fields, udfs);
-                    }
+                if (udfs != null && udfs.Count > 0) {
+                    var fields = sapSubObject.UserFields.Fields;
+                    _udfController.UpdateUdfs(fields, udfs);
                 }
             }
         }
