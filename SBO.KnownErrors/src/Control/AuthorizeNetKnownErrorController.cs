@@ -69,17 +69,17 @@ namespace SBO.KnownErrors.Control
                 result = wc.DownloadString(ResponseCodesUrl);
             }
 
-            var failedKnownErrors = new List<KnownError>();
+            var missingKnownErrors = new List<KnownError>();
             using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(result)))
             {
                 // The published file must be a JSON array whose keys match the DataMember names on
                 // AuthorizeNetOnlineErrorEntry.
-                var data = new DataContractJsonSerializer(typeof(List<AuthorizeNetOnlineErrorEntry>));
-                var json = data.ReadObject(ms) as List<AuthorizeNetOnlineErrorEntry>;
-                if (json == null || !json.Any())
+                var serializer = new DataContractJsonSerializer(typeof(List<AuthorizeNetOnlineErrorEntry>));
+                var entries = serializer.ReadObject(ms) as List<AuthorizeNetOnlineErrorEntry>;
+                if (entries == null || !entries.Any())
                     return new List<KnownError>();
 
-                foreach (var error in json)
+                foreach (var error in entries)
                 {
                     // Matches on the exact code text, so code "3" is skipped here because the ECC
                     // entry already claims it.
@@ -87,7 +87,7 @@ namespace SBO.KnownErrors.Control
                     {
                         // The id is the base id, a dash and the code, e.g. code 11 gives
                         // "37c71ed0-...-597195b2c48b-11".
-                        failedKnownErrors.Add(new KnownError(BaseId + "-" + error.Code,
+                        missingKnownErrors.Add(new KnownError(BaseId + "-" + error.Code,
                             new List<Cause> {new Cause(error.Code)},
                             new List<Solution>
                             {
@@ -96,7 +96,7 @@ namespace SBO.KnownErrors.Control
                     }
                 }
             }
-            return failedKnownErrors;
+            return missingKnownErrors;
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace SBO.KnownErrors.Control
         /// </summary>
         private KnownError CreateEccSupportKnownError(int id)
         {
-            var knownError = new KnownError(BaseId + id)
+            return new KnownError(BaseId + id)
             {
                 Causes =
                 {
@@ -116,7 +116,6 @@ namespace SBO.KnownErrors.Control
                     new Solution(DatabaseType.Unknown, "ECC Support not enabled", "ECC Support does not seem to be enabled for your account", "Contact Authorize.Net to have ECC enabled for your account", "https://support.elderix-it.com/hc/en-us/articles/360025149534-Authorize-Net-dropping-ECC-support"),
                 }
             };
-            return knownError;
         }
     }
 

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using SBO.KnownError;
@@ -36,7 +35,7 @@ namespace SBO.KnownErrors.Control
 				CreateInvalidArgumentForDatabase(),
                 CreateBarCodeNotWorking(),
 				CreateDocumentHasNotBeenOpened(),
-                CrystalNoLongerInDataBase(),
+                CreateCrystalNoLongerInDatabase(),
             };
 		}
 
@@ -129,7 +128,7 @@ namespace SBO.KnownErrors.Control
             return knownError;
         }
 
-        private KnownError CrystalNoLongerInDataBase()
+        private KnownError CreateCrystalNoLongerInDatabase()
         {
             var knownError = new KnownError("00c14bc8-4aec-4290-a942-1d3aef771297");
             // The whole string, including the error code -2028 and its quotes, must match exactly.

@@ -40,7 +40,7 @@ namespace SBO.KnownErrors.Control
 
         private KnownError CreateFillOutAllRequiredFieldsKnownError(int id)
         {
-            var knownError = new KnownError(BaseId + id)
+            return new KnownError(BaseId + id)
             {
                 Causes =
                 {
@@ -51,12 +51,11 @@ namespace SBO.KnownErrors.Control
                     new Solution(DatabaseType.Unknown, "Some required fields were not properly filled in", "", "Fill in any required fields that haven't yet been filled in", "ToDo RGA"),
                 }
             };
-            return knownError;
         }
 
         private KnownError CreateOneOrMoreFieldsContainInvalidValuesError(int id)
         {
-            var knownError = new KnownError(BaseId + id)
+            return new KnownError(BaseId + id)
             {
                 Causes =
                 {
@@ -67,7 +66,6 @@ namespace SBO.KnownErrors.Control
                     new Solution(DatabaseType.Unknown, "One or more fields in the request contains invalid data", "", "Ensure you enter the corect data in the fields", "ToDo RGA"),
                 }
             };
-            return knownError;
         }
     }
 }

@@ -131,10 +131,9 @@ namespace SBO.KnownErrors.Control
         }
 
         /// <summary>
-        /// Builds a one-cause, one-solution entry; includeRepairOutlookSolution is accepted but
-        /// never read.
+        /// Builds a one-cause, one-solution entry.
         /// </summary>
-        public KnownError CreateKnownError(string id, string cause, string reason, string solution, string moreInfo, bool includeRepairOutlookSolution = false)
+        public KnownError CreateKnownError(string id, string cause, string reason, string solution, string moreInfo)
 		{
 			var knownError = new KnownError(id);
 			knownError.AddCause(new Cause(cause));

@@ -29,9 +29,7 @@ namespace SBO.KnownErrors.Control
         /// </summary>
         public List<KnownError> CreateKnownErrors()
         {
-            var knownErrors = new List<KnownError>();
-
-            return knownErrors;
+            return new List<KnownError>();
         }
     }
 }

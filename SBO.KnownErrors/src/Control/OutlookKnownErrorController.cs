@@ -30,7 +30,7 @@ namespace SBO.KnownErrors.Control
         {
             // Ids 1 to 7 are each used once. Entries flagged true also receive the generic
             // repair-Office solution.
-            var knownErrors = new List<KnownError>()
+            return new List<KnownError>()
             {
                 CreateKnownError(1,"A Microsoft Software Installer error was encountered. (Exception from HRESULT: 0x80004023)",
                 "Outlook 2010 64-Bit Bug", "Search 'Outlook A Microsoft Software Installer error was encountered. (Exception from HRESULT: 0x80004023)' on Google to see possible reasons and workarounds",
@@ -44,17 +44,15 @@ namespace SBO.KnownErrors.Control
                 CreateKnownError(4,"Runtime.InteropServices.COMException (0x80020009)",
                 "Unknown error message from Outlook API",
                 "Search 'Outlook Runtime.InteropServices.COMException (0x80020009)' to see the various fixes for this issue", MoreInfo),
-                CreatemisisngInteropFileKnownError(5),
+                CreateMissingInteropFileKnownError(5),
                 CreateKnownError(6,"HRESULT: 0x80040154 (REGDB_E_CLASSNOTREG)",
                 "Outlook not Installed", "Install Outlook on the same machine running the B1 Client (Can't be accessed through, RDP, Citrix or Remote App)", MoreInfo, true),
                 CreateKnownError(7, "HRESULT: 0x80004002 (E_NOINTERFACE)", "Outlook installation is corrupt",
                     "Go to Windows > Control Panel > Programs and Features and Make a repair on the Office Installation", MoreInfo, true),
             };
-
-            return knownErrors;
         }
 
-        private KnownError CreatemisisngInteropFileKnownError(int id)
+        private KnownError CreateMissingInteropFileKnownError(int id)
         {
             var knownError = new KnownError($"{BaseId}{id}");
             knownError.AddCause(new Cause("Could not load file or assembly 'Microsoft.Office.Interop.Outlook, Version=12.0.0.0", CompareType.Contains));

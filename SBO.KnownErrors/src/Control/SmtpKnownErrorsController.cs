@@ -28,7 +28,7 @@ namespace SBO.KnownErrors.Control
 
         public List<KnownError> CreateKnownErrors()
         {
-            var knownErrors = new List<KnownError>()
+            return new List<KnownError>()
             {
                 CreateKnownError(1,"Server does not support secure connections.",
                 "SMTP: Not configured to run TLS",
@@ -47,22 +47,19 @@ namespace SBO.KnownErrors.Control
                 "Check that you have entered a valid SMTP Server in the SMTP Settings", MoreInfo),
                 CreateClientWasNotAuthenticatedToSendAnonymousMailKnownError(6),
                 CreateMissingFromMailKnownError(7),
-                CreateWrongConfiguredKnownError(8),
+                CreateFailureSendingMailKnownError(8),
                 CreateAuthenticationRequiredKnownError(9),
                 CreateFailureSendingMailKnownError(10),
-                SenderThreadLimitExceeded(11),
-                ARecipientMustBeSpecified(12)
+                CreateSenderThreadLimitExceededKnownError(11),
+                CreateRecipientMustBeSpecifiedKnownError(12)
             };
-
-            return knownErrors;
-
         }
 
         /// <summary>
         /// The cause text is lowercase. Whether matching ignores case depends on Cause, which is
         /// not shown here.
         /// </summary>
-        private KnownError ARecipientMustBeSpecified(int id)
+        private KnownError CreateRecipientMustBeSpecifiedKnownError(int id)
         {
             var knownError = new KnownError($"{BaseId}{id}");
             knownError.AddCause(new Cause("a recipient must be specified", CompareType.Contains));
@@ -72,7 +69,7 @@ namespace SBO.KnownErrors.Control
             return knownError;
         }
 
-        private KnownError SenderThreadLimitExceeded(int id)
+        private KnownError CreateSenderThreadLimitExceededKnownError(int id)
         {
             var knownError = new KnownError($"{BaseId}{id}");
             knownError.AddCause(new Cause("sender thread limit exceeded", CompareType.Contains));
@@ -114,22 +111,10 @@ namespace SBO.KnownErrors.Control
 
         /// <summary>
         /// Matches the generic SmtpException text. That text is also part of cause 3's longer
-        /// message, so a single message can match both entries.
+        /// message, so a single message can match both entries. Entries 8 and 10 are both built
+        /// here.
         /// </summary>
         private KnownError CreateFailureSendingMailKnownError(int id)
-        {
-            var knownError = new KnownError($"{BaseId}{id}");
-            knownError.AddCause(new Cause("System.Net.Mail.SmtpException", CompareType.Contains));
-            knownError.AddCause(new Cause("Failure sending mail", CompareType.Contains));
-            knownError.AddSolution(new Solution("SMTP: Wrongly configured", "Go to SMTP Settings and send a test mail. If that also fails, contact the SMTP Provider to get the correct information", MoreInfo));
-
-            return knownError;
-        }
-
-        /// <summary>
-        /// Has the same causes and solution as CreateFailureSendingMailKnownError.
-        /// </summary>
-        private KnownError CreateWrongConfiguredKnownError(int id)
         {
             var knownError = new KnownError($"{BaseId}{id}");
             knownError.AddCause(new Cause("System.Net.Mail.SmtpException", CompareType.Contains));
