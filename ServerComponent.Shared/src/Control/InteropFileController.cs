@@ -1,4 +1,5 @@
 using Common.Logging;
+using SBO.DataAccess;
 using ServerComponent.Shared.Model;
 using System;
 using System.Diagnostics;
@@ -41,9 +42,9 @@ namespace ServerComponent.Shared.Control
                             KillProcess();
                             ReplaceInteropFile();
                         }
-                        catch (Exception E)
+                        catch (Exception exception)
                         {
-                            _logController.LogMessage("Unable not replace interop file", E, LogEntryType.Error);
+                            _logController.LogMessage("Unable not replace interop file", exception, LogEntryType.Error);
                         }
                     }
                 }
@@ -120,7 +121,7 @@ namespace ServerComponent.Shared.Control
                 var sapDatabases = SapDatabaseController.GetSapDatabases(databaseInformation, databaseType);
                 // Queries the CINF table of the last database in the list; the name's closing
                 // brackets are doubled so it stays inside the [ ] quoting.
-                var dataCommand = new SBO.DataAccess.DataLayerCommand($"SELECT Version FROM [{sapDatabases.LastOrDefault()?.Database?.Replace("]", "]]")}].[dbo].CINF");
+                var dataCommand = new DataLayerCommand($"SELECT Version FROM [{sapDatabases.LastOrDefault()?.Database?.Replace("]", "]]")}].[dbo].CINF");
                 var version = dataLayer.GetValueAsInteger(dataCommand);
 
                 _logController.LogMessage("Test SAP Version - END - version was: " + version);
