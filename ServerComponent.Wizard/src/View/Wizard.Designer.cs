@@ -18,27 +18,27 @@ namespace ServerComponent.Wizard.View
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Wizard));
             this.wizardControl1 = new DevExpress.XtraWizard.WizardControl();
-            this.welcomeWizardPage1 = new DevExpress.XtraWizard.WelcomeWizardPage();
+            this.wizardPageImportSubscription = new DevExpress.XtraWizard.WelcomeWizardPage();
             this.linkLabelPortal = new System.Windows.Forms.LinkLabel();
             this.label11 = new System.Windows.Forms.Label();
             this.BtnSelectSubscription = new System.Windows.Forms.Button();
             this.tbSubscriptionFile = new System.Windows.Forms.TextBox();
             this.label24 = new System.Windows.Forms.Label();
             this.WizardPageDatabaseInformation = new DevExpress.XtraWizard.CompletionWizardPage();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonSetupAttachments = new System.Windows.Forms.Button();
             this.labelNewMetadataWarning = new DevExpress.XtraEditors.LabelControl();
             this.BtnReloadDatabases = new System.Windows.Forms.Button();
             this.labelPLeaseSelectCompanies = new System.Windows.Forms.Label();
             this.gridControlCompanies = new DevExpress.XtraGrid.GridControl();
             this.sapDatabaseBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.gridView2 = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.gridViewCompanies = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.gridColumn1 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridColumn2 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridColumn3 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridColumn4 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemTextEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
             this.gridColumn5 = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.wizardPage3 = new DevExpress.XtraWizard.WizardPage();
+            this.wizardPageSetup = new DevExpress.XtraWizard.WizardPage();
             this.btnSqlSelect = new System.Windows.Forms.Button();
             this.buttonHelpServer = new System.Windows.Forms.Button();
             this.LabelNoteHana = new System.Windows.Forms.Label();
@@ -65,7 +65,7 @@ namespace ServerComponent.Wizard.View
             this.labelPassword = new System.Windows.Forms.Label();
             this.labelUsername = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.wizardPage1 = new DevExpress.XtraWizard.WizardPage();
+            this.wizardPagePortalLogin = new DevExpress.XtraWizard.WizardPage();
             this.linkLabelforgotPortalPassword = new System.Windows.Forms.LinkLabel();
             this.label15 = new System.Windows.Forms.Label();
             this.tbLoginPassword = new System.Windows.Forms.TextBox();
@@ -77,29 +77,29 @@ namespace ServerComponent.Wizard.View
             this.toolTipHelp = new System.Windows.Forms.ToolTip(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.wizardControl1)).BeginInit();
             this.wizardControl1.SuspendLayout();
-            this.welcomeWizardPage1.SuspendLayout();
+            this.wizardPageImportSubscription.SuspendLayout();
             this.WizardPageDatabaseInformation.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridControlCompanies)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.sapDatabaseBindingSource)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridViewCompanies)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit1)).BeginInit();
-            this.wizardPage3.SuspendLayout();
+            this.wizardPageSetup.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tbProxyPort)).BeginInit();
-            this.wizardPage1.SuspendLayout();
+            this.wizardPagePortalLogin.SuspendLayout();
             this.SuspendLayout();
             // 
             // wizardControl1
             // 
-            this.wizardControl1.Controls.Add(this.welcomeWizardPage1);
+            this.wizardControl1.Controls.Add(this.wizardPageImportSubscription);
             this.wizardControl1.Controls.Add(this.WizardPageDatabaseInformation);
-            this.wizardControl1.Controls.Add(this.wizardPage3);
-            this.wizardControl1.Controls.Add(this.wizardPage1);
+            this.wizardControl1.Controls.Add(this.wizardPageSetup);
+            this.wizardControl1.Controls.Add(this.wizardPagePortalLogin);
             this.wizardControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.wizardControl1.Name = "wizardControl1";
             this.wizardControl1.Pages.AddRange(new DevExpress.XtraWizard.BaseWizardPage[] {
-            this.welcomeWizardPage1,
-            this.wizardPage1,
-            this.wizardPage3,
+            this.wizardPageImportSubscription,
+            this.wizardPagePortalLogin,
+            this.wizardPageSetup,
             this.WizardPageDatabaseInformation});
             this.wizardControl1.Size = new System.Drawing.Size(838, 493);
             this.wizardControl1.Text = "Back";
@@ -109,17 +109,17 @@ namespace ServerComponent.Wizard.View
             this.wizardControl1.CancelClick += new System.ComponentModel.CancelEventHandler(this.WizardControl1CancelClick);
             this.wizardControl1.FinishClick += new System.ComponentModel.CancelEventHandler(this.WizardControl1FinishClick);
             // 
-            // welcomeWizardPage1
+            // wizardPageImportSubscription
             // 
-            this.welcomeWizardPage1.Controls.Add(this.linkLabelPortal);
-            this.welcomeWizardPage1.Controls.Add(this.label11);
-            this.welcomeWizardPage1.Controls.Add(this.BtnSelectSubscription);
-            this.welcomeWizardPage1.Controls.Add(this.tbSubscriptionFile);
-            this.welcomeWizardPage1.Controls.Add(this.label24);
-            this.welcomeWizardPage1.Name = "welcomeWizardPage1";
-            this.welcomeWizardPage1.Size = new System.Drawing.Size(778, 326);
-            this.welcomeWizardPage1.Tag = "Page1";
-            this.welcomeWizardPage1.Text = "Import subscription";
+            this.wizardPageImportSubscription.Controls.Add(this.linkLabelPortal);
+            this.wizardPageImportSubscription.Controls.Add(this.label11);
+            this.wizardPageImportSubscription.Controls.Add(this.BtnSelectSubscription);
+            this.wizardPageImportSubscription.Controls.Add(this.tbSubscriptionFile);
+            this.wizardPageImportSubscription.Controls.Add(this.label24);
+            this.wizardPageImportSubscription.Name = "wizardPageImportSubscription";
+            this.wizardPageImportSubscription.Size = new System.Drawing.Size(778, 326);
+            this.wizardPageImportSubscription.Tag = "Page1";
+            this.wizardPageImportSubscription.Text = "Import subscription";
             // 
             // linkLabelPortal
             // 
@@ -169,7 +169,7 @@ namespace ServerComponent.Wizard.View
             // 
             // WizardPageDatabaseInformation
             // 
-            this.WizardPageDatabaseInformation.Controls.Add(this.button1);
+            this.WizardPageDatabaseInformation.Controls.Add(this.buttonSetupAttachments);
             this.WizardPageDatabaseInformation.Controls.Add(this.labelNewMetadataWarning);
             this.WizardPageDatabaseInformation.Controls.Add(this.BtnReloadDatabases);
             this.WizardPageDatabaseInformation.Controls.Add(this.labelPLeaseSelectCompanies);
@@ -179,16 +179,16 @@ namespace ServerComponent.Wizard.View
             this.WizardPageDatabaseInformation.Tag = "Page4";
             this.WizardPageDatabaseInformation.Text = "Database information";
             // 
-            // button1
+            // buttonSetupAttachments
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button1.Location = new System.Drawing.Point(84, 300);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(179, 23);
-            this.button1.TabIndex = 11;
-            this.button1.Text = "Setup attachments";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.buttonSetupAttachments.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.buttonSetupAttachments.Location = new System.Drawing.Point(84, 300);
+            this.buttonSetupAttachments.Name = "buttonSetupAttachments";
+            this.buttonSetupAttachments.Size = new System.Drawing.Size(179, 23);
+            this.buttonSetupAttachments.TabIndex = 11;
+            this.buttonSetupAttachments.Text = "Setup attachments";
+            this.buttonSetupAttachments.UseVisualStyleBackColor = true;
+            this.buttonSetupAttachments.Click += new System.EventHandler(this.buttonSetupAttachments_Click);
             // 
             // labelNewMetadataWarning
             // 
@@ -228,33 +228,33 @@ namespace ServerComponent.Wizard.View
             | System.Windows.Forms.AnchorStyles.Right)));
             this.gridControlCompanies.DataSource = this.sapDatabaseBindingSource;
             this.gridControlCompanies.Location = new System.Drawing.Point(2, 30);
-            this.gridControlCompanies.MainView = this.gridView2;
+            this.gridControlCompanies.MainView = this.gridViewCompanies;
             this.gridControlCompanies.Name = "gridControlCompanies";
             this.gridControlCompanies.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
             this.repositoryItemTextEdit1});
             this.gridControlCompanies.Size = new System.Drawing.Size(776, 265);
             this.gridControlCompanies.TabIndex = 2;
             this.gridControlCompanies.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gridView2});
+            this.gridViewCompanies});
             // 
             // sapDatabaseBindingSource
             // 
             this.sapDatabaseBindingSource.DataSource = typeof(ServerComponent.Shared.Model.SapDatabase);
             // 
-            // gridView2
+            // gridViewCompanies
             // 
-            this.gridView2.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gridViewCompanies.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.gridColumn1,
             this.gridColumn2,
             this.gridColumn3,
             this.gridColumn4,
             this.gridColumn5});
-            this.gridView2.DetailHeight = 284;
-            this.gridView2.GridControl = this.gridControlCompanies;
-            this.gridView2.Name = "gridView2";
-            this.gridView2.OptionsCustomization.AllowGroup = false;
-            this.gridView2.OptionsView.ShowGroupPanel = false;
-            this.gridView2.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.GridView1CellValueChanged);
+            this.gridViewCompanies.DetailHeight = 284;
+            this.gridViewCompanies.GridControl = this.gridControlCompanies;
+            this.gridViewCompanies.Name = "gridViewCompanies";
+            this.gridViewCompanies.OptionsCustomization.AllowGroup = false;
+            this.gridViewCompanies.OptionsView.ShowGroupPanel = false;
+            this.gridViewCompanies.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.GridViewCompaniesCellValueChanged);
             // 
             // gridColumn1
             // 
@@ -313,38 +313,38 @@ namespace ServerComponent.Wizard.View
             this.gridColumn5.VisibleIndex = 4;
             this.gridColumn5.Width = 64;
             // 
-            // wizardPage3
+            // wizardPageSetup
             // 
-            this.wizardPage3.Controls.Add(this.btnSqlSelect);
-            this.wizardPage3.Controls.Add(this.buttonHelpServer);
-            this.wizardPage3.Controls.Add(this.LabelNoteHana);
-            this.wizardPage3.Controls.Add(this.labelWarning2);
-            this.wizardPage3.Controls.Add(this.labelWarning1);
-            this.wizardPage3.Controls.Add(this.tbProxyPort);
-            this.wizardPage3.Controls.Add(this.label23);
-            this.wizardPage3.Controls.Add(this.CheckUseProxy);
-            this.wizardPage3.Controls.Add(this.BtnTestProxy);
-            this.wizardPage3.Controls.Add(this.label21);
-            this.wizardPage3.Controls.Add(this.tbProxyAddress);
-            this.wizardPage3.Controls.Add(this.label22);
-            this.wizardPage3.Controls.Add(this.BtnTestConnection);
-            this.wizardPage3.Controls.Add(this.RbPasswordConnection);
-            this.wizardPage3.Controls.Add(this.RbIntegratedSecurity);
-            this.wizardPage3.Controls.Add(this.label5);
-            this.wizardPage3.Controls.Add(this.label4);
-            this.wizardPage3.Controls.Add(this.comboServerType);
-            this.wizardPage3.Controls.Add(this.label3);
-            this.wizardPage3.Controls.Add(this.tbServer);
-            this.wizardPage3.Controls.Add(this.label6);
-            this.wizardPage3.Controls.Add(this.tbPassword);
-            this.wizardPage3.Controls.Add(this.tbUsername);
-            this.wizardPage3.Controls.Add(this.labelPassword);
-            this.wizardPage3.Controls.Add(this.labelUsername);
-            this.wizardPage3.Controls.Add(this.label1);
-            this.wizardPage3.Name = "wizardPage3";
-            this.wizardPage3.Size = new System.Drawing.Size(778, 326);
-            this.wizardPage3.Tag = "Page3";
-            this.wizardPage3.Text = "Setup";
+            this.wizardPageSetup.Controls.Add(this.btnSqlSelect);
+            this.wizardPageSetup.Controls.Add(this.buttonHelpServer);
+            this.wizardPageSetup.Controls.Add(this.LabelNoteHana);
+            this.wizardPageSetup.Controls.Add(this.labelWarning2);
+            this.wizardPageSetup.Controls.Add(this.labelWarning1);
+            this.wizardPageSetup.Controls.Add(this.tbProxyPort);
+            this.wizardPageSetup.Controls.Add(this.label23);
+            this.wizardPageSetup.Controls.Add(this.CheckUseProxy);
+            this.wizardPageSetup.Controls.Add(this.BtnTestProxy);
+            this.wizardPageSetup.Controls.Add(this.label21);
+            this.wizardPageSetup.Controls.Add(this.tbProxyAddress);
+            this.wizardPageSetup.Controls.Add(this.label22);
+            this.wizardPageSetup.Controls.Add(this.BtnTestConnection);
+            this.wizardPageSetup.Controls.Add(this.RbPasswordConnection);
+            this.wizardPageSetup.Controls.Add(this.RbIntegratedSecurity);
+            this.wizardPageSetup.Controls.Add(this.label5);
+            this.wizardPageSetup.Controls.Add(this.label4);
+            this.wizardPageSetup.Controls.Add(this.comboServerType);
+            this.wizardPageSetup.Controls.Add(this.label3);
+            this.wizardPageSetup.Controls.Add(this.tbServer);
+            this.wizardPageSetup.Controls.Add(this.label6);
+            this.wizardPageSetup.Controls.Add(this.tbPassword);
+            this.wizardPageSetup.Controls.Add(this.tbUsername);
+            this.wizardPageSetup.Controls.Add(this.labelPassword);
+            this.wizardPageSetup.Controls.Add(this.labelUsername);
+            this.wizardPageSetup.Controls.Add(this.label1);
+            this.wizardPageSetup.Name = "wizardPageSetup";
+            this.wizardPageSetup.Size = new System.Drawing.Size(778, 326);
+            this.wizardPageSetup.Tag = "Page3";
+            this.wizardPageSetup.Text = "Setup";
             // 
             // btnSqlSelect
             // 
@@ -610,20 +610,20 @@ namespace ServerComponent.Wizard.View
             this.label1.TabIndex = 57;
             this.label1.Text = "Please specify the database connection information";
             // 
-            // wizardPage1
+            // wizardPagePortalLogin
             // 
-            this.wizardPage1.Controls.Add(this.linkLabelforgotPortalPassword);
-            this.wizardPage1.Controls.Add(this.label15);
-            this.wizardPage1.Controls.Add(this.tbLoginPassword);
-            this.wizardPage1.Controls.Add(this.label9);
-            this.wizardPage1.Controls.Add(this.tbLoginUsername);
-            this.wizardPage1.Controls.Add(this.label10);
-            this.wizardPage1.Controls.Add(this.label7);
-            this.wizardPage1.DescriptionText = "";
-            this.wizardPage1.Name = "wizardPage1";
-            this.wizardPage1.Size = new System.Drawing.Size(778, 326);
-            this.wizardPage1.Tag = "Page2";
-            this.wizardPage1.Text = "Please enter you Elderix portal credentials";
+            this.wizardPagePortalLogin.Controls.Add(this.linkLabelforgotPortalPassword);
+            this.wizardPagePortalLogin.Controls.Add(this.label15);
+            this.wizardPagePortalLogin.Controls.Add(this.tbLoginPassword);
+            this.wizardPagePortalLogin.Controls.Add(this.label9);
+            this.wizardPagePortalLogin.Controls.Add(this.tbLoginUsername);
+            this.wizardPagePortalLogin.Controls.Add(this.label10);
+            this.wizardPagePortalLogin.Controls.Add(this.label7);
+            this.wizardPagePortalLogin.DescriptionText = "";
+            this.wizardPagePortalLogin.Name = "wizardPagePortalLogin";
+            this.wizardPagePortalLogin.Size = new System.Drawing.Size(778, 326);
+            this.wizardPagePortalLogin.Tag = "Page2";
+            this.wizardPagePortalLogin.Text = "Please enter you Elderix portal credentials";
             // 
             // linkLabelforgotPortalPassword
             // 
@@ -703,28 +703,28 @@ namespace ServerComponent.Wizard.View
             this.Load += new System.EventHandler(this.WizardLoad);
             ((System.ComponentModel.ISupportInitialize)(this.wizardControl1)).EndInit();
             this.wizardControl1.ResumeLayout(false);
-            this.welcomeWizardPage1.ResumeLayout(false);
-            this.welcomeWizardPage1.PerformLayout();
+            this.wizardPageImportSubscription.ResumeLayout(false);
+            this.wizardPageImportSubscription.PerformLayout();
             this.WizardPageDatabaseInformation.ResumeLayout(false);
             this.WizardPageDatabaseInformation.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridControlCompanies)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.sapDatabaseBindingSource)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridViewCompanies)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit1)).EndInit();
-            this.wizardPage3.ResumeLayout(false);
-            this.wizardPage3.PerformLayout();
+            this.wizardPageSetup.ResumeLayout(false);
+            this.wizardPageSetup.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tbProxyPort)).EndInit();
-            this.wizardPage1.ResumeLayout(false);
-            this.wizardPage1.PerformLayout();
+            this.wizardPagePortalLogin.ResumeLayout(false);
+            this.wizardPagePortalLogin.PerformLayout();
             this.ResumeLayout(false);
 
         }
 
         private DevExpress.XtraWizard.WizardControl wizardControl1;
-        private DevExpress.XtraWizard.WelcomeWizardPage welcomeWizardPage1;
+        private DevExpress.XtraWizard.WelcomeWizardPage wizardPageImportSubscription;
         private DevExpress.XtraWizard.CompletionWizardPage WizardPageDatabaseInformation;
         private System.Windows.Forms.BindingSource sapDatabaseBindingSource;
-        private DevExpress.XtraWizard.WizardPage wizardPage3;
+        private DevExpress.XtraWizard.WizardPage wizardPageSetup;
         private System.Windows.Forms.NumericUpDown tbProxyPort;
         private System.Windows.Forms.Label label23;
         private System.Windows.Forms.CheckBox CheckUseProxy;
@@ -751,7 +751,7 @@ namespace ServerComponent.Wizard.View
         private System.Windows.Forms.Label label24;
         private System.Windows.Forms.Label labelPLeaseSelectCompanies;
         private DevExpress.XtraGrid.GridControl gridControlCompanies;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridView2;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridViewCompanies;
         private DevExpress.XtraGrid.Columns.GridColumn gridColumn1;
         private DevExpress.XtraGrid.Columns.GridColumn gridColumn2;
         private DevExpress.XtraGrid.Columns.GridColumn gridColumn3;
@@ -759,7 +759,7 @@ namespace ServerComponent.Wizard.View
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit1;
         private DevExpress.XtraGrid.Columns.GridColumn gridColumn5;
         private System.Windows.Forms.Button BtnReloadDatabases;
-        private DevExpress.XtraWizard.WizardPage wizardPage1;
+        private DevExpress.XtraWizard.WizardPage wizardPagePortalLogin;
         private System.Windows.Forms.TextBox tbLoginPassword;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.TextBox tbLoginUsername;
@@ -776,7 +776,7 @@ namespace ServerComponent.Wizard.View
         private System.Windows.Forms.LinkLabel linkLabelforgotPortalPassword;
         private System.Windows.Forms.Button buttonHelpServer;
         private System.Windows.Forms.ToolTip toolTipHelp;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button buttonSetupAttachments;
         private System.Windows.Forms.Button btnSqlSelect;
     }
 }

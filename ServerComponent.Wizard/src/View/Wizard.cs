@@ -305,7 +305,7 @@ namespace ServerComponent.Wizard.View
         int GetMsSqlType()
         {
             int type = GetBoDataServerType();
-            var info = GetSapdatabaseInformation();
+            var info = GetSapDatabaseInformation();
             if (info.FactoryType == FactoryType.MsSql && type == -1)
             {
                 type = (int)ConnectionController.GetMsSqlDatabaseVersion(info).Version;
@@ -322,7 +322,7 @@ namespace ServerComponent.Wizard.View
                 if (!_didLoadDatabases)
                 {
                     log.LogMessage("Going to load SAP databases");
-                    List<SapDatabase> dbs = SapDatabaseController.GetSapDatabases(GetSapdatabaseInformation(), GetMsSqlType());
+                    List<SapDatabase> dbs = SapDatabaseController.GetSapDatabases(GetSapDatabaseInformation(), GetMsSqlType());
                     log.LogMessage($"Found {dbs.Count} databases");
                     if (SubscriptionController.DoesSubscriptionApiKeyExist(_apiKey))
                     {
@@ -332,17 +332,17 @@ namespace ServerComponent.Wizard.View
                             // Saved credentials are matched to the fresh database list by database
                             // name. Databases no longer on the server drop out, and new ones start
                             // without credentials.
-                            var cDb = sub.SapDatabases.FirstOrDefault(x => x.Database == sapDatabase.Database);
-                            if (!string.IsNullOrEmpty(cDb?.Username) && !string.IsNullOrEmpty(cDb.Password))
+                            var savedDatabase = sub.SapDatabases.FirstOrDefault(x => x.Database == sapDatabase.Database);
+                            if (!string.IsNullOrEmpty(savedDatabase?.Username) && !string.IsNullOrEmpty(savedDatabase.Password))
                             {
-                                sapDatabase.Username = cDb.Username;
-                                sapDatabase.Password = cDb.Password;
+                                sapDatabase.Username = savedDatabase.Username;
+                                sapDatabase.Password = savedDatabase.Password;
                                 try
                                 {
-                                    // GetSapdatabaseInformation and GetMsSqlType are called again
+                                    // GetSapDatabaseInformation and GetMsSqlType are called again
                                     // for every database, so with auto-detect each row queries the
                                     // server version once more.
-                                    bool conOk = DiController.TestConnection(GetSapdatabaseInformation(), GetMsSqlType(),
+                                    bool conOk = DiController.TestConnection(GetSapDatabaseInformation(), GetMsSqlType(),
                                         sapDatabase.Database,
                                         sapDatabase.Username, sapDatabase.Password);
                                     if (conOk)
@@ -377,12 +377,11 @@ namespace ServerComponent.Wizard.View
 
         bool TestConnection(bool showOkMessage = true)
         {
-            bool conn = TestDatabaseConnection();
-            if (!conn)
+            if (!TestDatabaseConnection())
                 return false;
 
 
-            var info = GetSapdatabaseInformation();
+            var info = GetSapDatabaseInformation();
             if (info.FactoryType == FactoryType.MsSql)
             {
                 // do Mssql detect
@@ -425,16 +424,11 @@ namespace ServerComponent.Wizard.View
                     SetServerType(DbTypeMsSql2005, true);
                     return false;
                 }
-                if (showOkMessage)
-                    MessageBox.Show("Database connection OK");
-                return true;
             }
-            else
-            {
-                if (showOkMessage)
-                    MessageBox.Show("Database connection OK");
-                return true;
-            }
+
+            if (showOkMessage)
+                MessageBox.Show("Database connection OK");
+            return true;
         }
 
         bool TestDatabaseConnection()
@@ -449,7 +443,7 @@ namespace ServerComponent.Wizard.View
             try
             {
                 Exception ex;
-                DatabaseInformation info = GetSapdatabaseInformation();
+                DatabaseInformation info = GetSapDatabaseInformation();
                 if (DatabaseFactoryController.GetFactory(info.FactoryType).ConnectionController.CanConnectToDatabase(info, out ex))
                 {
                     return true;
@@ -467,18 +461,14 @@ namespace ServerComponent.Wizard.View
             return false;
         }
 
-        DatabaseInformation GetSapdatabaseInformation()
+        DatabaseInformation GetSapDatabaseInformation()
         {
             return new DatabaseInformation(tbUsername.Text, tbPassword.Text, tbServer.Text, RbIntegratedSecurity.Checked, GetFactoryType());
         }
 
         FactoryType GetFactoryType()
         {
-            var usingHana = GetBoDataServerType() == DbTypeHana;
-            var type = FactoryType.MsSql;
-            if (usingHana)
-                type = FactoryType.SapHana;
-            return type;
+            return GetBoDataServerType() == DbTypeHana ? FactoryType.SapHana : FactoryType.MsSql;
         }
 
         int GetBoDataServerType()
@@ -513,7 +503,7 @@ namespace ServerComponent.Wizard.View
 
         void SetServerType(int serverType, bool showSqlVersions = false)
         {
-            AddServerTypeOptions(ref serverType, showSqlVersions);
+            AddServerTypeOptions(serverType, showSqlVersions);
             switch (serverType)
             {
                 case -1:
@@ -551,7 +541,7 @@ namespace ServerComponent.Wizard.View
             }
         }
 
-        void AddServerTypeOptions(ref int serverType, bool showSqlVersions)
+        void AddServerTypeOptions(int serverType, bool showSqlVersions)
         {
             comboServerType.Items.Clear();
             // An explicit MSSQL version, or a forced request, shows every version plus HANA.
@@ -616,16 +606,16 @@ namespace ServerComponent.Wizard.View
             }
         }
 
-        void GridView1CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
+        void GridViewCompaniesCellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             // Only credential edits trigger a live DI-API test; Status itself is read-only in the
             // grid.
             if (e.Column.FieldName == ColumnUsername || e.Column.FieldName == ColumnPassword)
             {
-                string password = gridView2.GetRowCellValue(e.RowHandle, ColumnPassword).ToString();
-                string username = gridView2.GetRowCellValue(e.RowHandle, ColumnUsername).ToString();
-                string databaseName = gridView2.GetRowCellValue(e.RowHandle, ColumnDatabase).ToString();
-                string companyName = gridView2.GetRowCellValue(e.RowHandle, ColumnCompany).ToString();
+                string password = gridViewCompanies.GetRowCellValue(e.RowHandle, ColumnPassword).ToString();
+                string username = gridViewCompanies.GetRowCellValue(e.RowHandle, ColumnUsername).ToString();
+                string databaseName = gridViewCompanies.GetRowCellValue(e.RowHandle, ColumnDatabase).ToString();
+                string companyName = gridViewCompanies.GetRowCellValue(e.RowHandle, ColumnCompany).ToString();
 
                 // A missing username or password marks the row Not connected without contacting
                 // the server.
@@ -641,22 +631,22 @@ namespace ServerComponent.Wizard.View
                     try
                     {
                         type = GetMsSqlType();
-                        info = GetSapdatabaseInformation();
+                        info = GetSapDatabaseInformation();
                         bool success = DiController.TestConnection(info, type, databaseName, username, password);
                         if (success)
                         {
-                            gridView2.SetRowCellValue(e.RowHandle, gridView2.Columns[ColumnStatus], StatusOk);
+                            gridViewCompanies.SetRowCellValue(e.RowHandle, gridViewCompanies.Columns[ColumnStatus], StatusOk);
                         }
                         else
                         {
-                            gridView2.SetRowCellValue(e.RowHandle, gridView2.Columns[ColumnStatus], StatusNotConnected);
+                            gridViewCompanies.SetRowCellValue(e.RowHandle, gridViewCompanies.Columns[ColumnStatus], StatusNotConnected);
                         }
                         splashScreenManager1.CloseWaitForm();
                     }
                     catch (DiApiErrorException ex)
                     {
                         splashScreenManager1.CloseWaitForm();
-                        gridView2.SetRowCellValue(e.RowHandle, gridView2.Columns[ColumnStatus], StatusNotConnected);
+                        gridViewCompanies.SetRowCellValue(e.RowHandle, gridViewCompanies.Columns[ColumnStatus], StatusNotConnected);
                         string message = "Could not connect to the company: " + companyName + " | Error from SAP: " + ex.Message;
                         ServiceLocator.Current.GetInstance<ILogController>().LogMessage(message);
 
@@ -683,7 +673,7 @@ namespace ServerComponent.Wizard.View
                     catch (Exception ex)
                     {
                         splashScreenManager1.CloseWaitForm();
-                        gridView2.SetRowCellValue(e.RowHandle, gridView2.Columns[ColumnStatus], StatusNotConnected);
+                        gridViewCompanies.SetRowCellValue(e.RowHandle, gridViewCompanies.Columns[ColumnStatus], StatusNotConnected);
                         string message = "Could not connect to the company: " + companyName + " | Error from SAP: " + ex.Message;
                         // This DLL message is given extra text about the license server and port,
                         // because a wrong port shows up as this initialisation failure.
@@ -698,7 +688,7 @@ namespace ServerComponent.Wizard.View
                 }
                 else
                 {
-                    gridView2.SetRowCellValue(e.RowHandle, gridView2.Columns[ColumnStatus], StatusNotConnected);
+                    gridViewCompanies.SetRowCellValue(e.RowHandle, gridViewCompanies.Columns[ColumnStatus], StatusNotConnected);
                 }
             }
         }
@@ -710,7 +700,7 @@ namespace ServerComponent.Wizard.View
             var selectedDatabases = new List<SapDatabaseModel>();
             // This is the list bound in GetSapDatabases. If databases were never loaded it is null
             // and nothing is selected.
-            var dataSource = gridView2.DataSource as List<SapDatabase>;
+            var dataSource = gridViewCompanies.DataSource as List<SapDatabase>;
             if (dataSource != null)
                 foreach (SapDatabase model in dataSource)
                 {
@@ -798,7 +788,7 @@ namespace ServerComponent.Wizard.View
         void BtnTestProxyClick(object sender, EventArgs e)
         {
             // Only address and port are tested; no proxy credentials are sent.
-            var testResult = ServerComponent.Shared.Control.Proxy.TestProxy(Proxy.GetWebProxy(tbProxyAddress.Text,
+            var testResult = Proxy.TestProxy(Proxy.GetWebProxy(tbProxyAddress.Text,
                 Convert.ToInt32(tbProxyPort.Value)));
             if (testResult)
             {
@@ -854,7 +844,7 @@ namespace ServerComponent.Wizard.View
             MessageBox.Show(toolTipHelp.GetToolTip(buttonHelpServer));
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonSetupAttachments_Click(object sender, EventArgs e)
         {
             if (SubscriptionController.DoesSubscriptionApiKeyExist(_apiKey))
             {
