@@ -41,9 +41,9 @@ namespace BackEnd.Tests
         public void MostLikelyReasonsComeFirst()
         {
             var details = new DiApiErrorDetails("-1", null,
-                new PossibleSolutions("a", "", "", LikelyhoodOfThisBeingTheReason.Unlikely, "1"),
-                new PossibleSolutions("b", "", "", LikelyhoodOfThisBeingTheReason.VeryLikely, "2"),
-                new PossibleSolutions("c", "", "", LikelyhoodOfThisBeingTheReason.Unlikely, "3"));
+                new PossibleSolutions("a", "", "", LikelihoodOfThisBeingTheReason.Unlikely, "1"),
+                new PossibleSolutions("b", "", "", LikelihoodOfThisBeingTheReason.VeryLikely, "2"),
+                new PossibleSolutions("c", "", "", LikelihoodOfThisBeingTheReason.Unlikely, "3"));
             using (var form = new ShowDiApiErrorDetailsForm(new DiApiErrorException(details), "S", "D", "C"))
             {
                 Assert.Equal(new[] { "b", "a", "c" }, Rows(form).Select(x => x.Reason));

@@ -32,7 +32,7 @@ public class DiApiErrorController
                 {
                     new PossibleSolutions("Unknown", "Unknown Error from the SAP DI-API",
                         @$"Visit the More Info link + Search SAP notes for the error code '{errorCode}'",
-                        LikelyhoodOfThisBeingTheReason.FiftyFifty, "ed64465d-39c6-4ffb-9b7a-5819162f3609")
+                        LikelihoodOfThisBeingTheReason.FiftyFifty, "ed64465d-39c6-4ffb-9b7a-5819162f3609")
                 })
             {
                 ErrorDescription = errorDescription
@@ -52,7 +52,7 @@ public class DiApiErrorController
         foreach (var solution  in solutions)
         {
             possibleSolutions.Add(new PossibleSolutions(solution.Reason, solution.ReasonDetails,
-                solution.PossibleSolution, LikelyhoodOfThisBeingTheReason.FiftyFifty, solution.Reason));
+                solution.PossibleSolution, LikelihoodOfThisBeingTheReason.FiftyFifty, solution.Reason));
         }
 
         var first = solutions.FirstOrDefault();

@@ -7,7 +7,7 @@ namespace SBO.DiApiErrorHelper.Model
     /// Carries one error code with its description, an optional more-info link and the reasons to
     /// check; KnownSolutions is never null when built by DiApiErrorController.
     /// </summary>
-    public partial class DiApiErrorDetails
+    public class DiApiErrorDetails
     {
         public DiApiErrorDetails(string errorCode, string? moreInfo, params PossibleSolutions[] knownSolutions)
         {

@@ -10,7 +10,7 @@ namespace SBO.DiApiErrorHelper.Model
         /// </summary>
         public string Guid { get; }
         public string Reason { get; }
-        public LikelyhoodOfThisBeingTheReason LikelyhoodOfThisBeingTheReason { get; }
+        public LikelihoodOfThisBeingTheReason LikelihoodOfThisBeingTheReason { get; }
         public string ReasonDetails { get; }
         public string Solution { get; }
 
@@ -18,11 +18,11 @@ namespace SBO.DiApiErrorHelper.Model
         /// The argument order differs from the property order, with guid last, so pass arguments
         /// carefully.
         /// </summary>
-        public PossibleSolutions(string reason, string reasonDetails, string solution, LikelyhoodOfThisBeingTheReason likelyhoodOfThisBeingTheReason, string guid)
+        public PossibleSolutions(string reason, string reasonDetails, string solution, LikelihoodOfThisBeingTheReason likelihoodOfThisBeingTheReason, string guid)
         {
             Guid = guid;
             Reason = reason;
-            LikelyhoodOfThisBeingTheReason = likelyhoodOfThisBeingTheReason;
+            LikelihoodOfThisBeingTheReason = likelihoodOfThisBeingTheReason;
             ReasonDetails = reasonDetails;
             Solution = solution;
         }

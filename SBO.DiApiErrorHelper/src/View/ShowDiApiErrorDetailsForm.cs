@@ -25,7 +25,7 @@ namespace SBO.DiApiErrorHelper.View
 
         public string ConnectionDescription { get; }
 
-        private readonly System.Collections.Generic.List<SolutionViewModel> _dataSource;
+        private readonly List<SolutionViewModel> _dataSource;
         private readonly DiApiErrorController _diApiErrorController;
 
         private IContainer components;
@@ -35,7 +35,7 @@ namespace SBO.DiApiErrorHelper.View
         private System.Windows.Forms.Label label3;
         private DevExpress.XtraGrid.GridControl gridControlReasons;
         private DevExpress.XtraGrid.Views.Grid.GridView gridViewReasons;
-        private System.Windows.Forms.LinkLabel linkLabelsapNotes;
+        private System.Windows.Forms.LinkLabel linkLabelSapNotes;
         private System.Windows.Forms.LinkLabel linkLabelGoogle;
         private System.Windows.Forms.Label label4;
         private SimpleButton buttonOK;
@@ -67,7 +67,7 @@ namespace SBO.DiApiErrorHelper.View
 
             // Most likely reasons come first. The sort is stable, so equal likelihoods keep their
             // original order.
-            var possibleSolutions = this.Exception.ErrorDetails.Solutions.OrderByDescending(x => x.LikelyhoodOfThisBeingTheReason).ToList();
+            var possibleSolutions = this.Exception.ErrorDetails.Solutions.OrderByDescending(x => x.LikelihoodOfThisBeingTheReason).ToList();
             this._dataSource =
                 possibleSolutions.Select(x => new SolutionViewModel(x.Guid, x.Reason, x.ReasonDetails, x.Solution))
                     .ToList();
@@ -174,7 +174,7 @@ namespace SBO.DiApiErrorHelper.View
             this.gridViewReasons.Columns["Reason"].BestFit();
         }
 
-        private void linkLabelsapNotes_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkLabelSapNotes_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Jump to the SAP note search page
             Process.Start("https://www.vendor.example/Link/SapNotes");
@@ -213,7 +213,7 @@ namespace SBO.DiApiErrorHelper.View
             this.label3 = new System.Windows.Forms.Label();
             this.gridControlReasons = new DevExpress.XtraGrid.GridControl();
             this.gridViewReasons = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.linkLabelsapNotes = new System.Windows.Forms.LinkLabel();
+            this.linkLabelSapNotes = new System.Windows.Forms.LinkLabel();
             this.linkLabelGoogle = new System.Windows.Forms.LinkLabel();
             this.label4 = new System.Windows.Forms.Label();
             this.buttonOK = new SimpleButton();
@@ -305,18 +305,18 @@ namespace SBO.DiApiErrorHelper.View
             this.gridViewReasons.OptionsView.ShowIndicator = false;
             this.gridViewReasons.OptionsView.ShowPreview = true;
             // 
-            // linkLabelsapNotes
+            // linkLabelSapNotes
             // 
-            this.linkLabelsapNotes.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.linkLabelsapNotes.AutoSize = true;
-            this.linkLabelsapNotes.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.linkLabelsapNotes.Location = new Point(294, 470);
-            this.linkLabelsapNotes.Name = "linkLabelsapNotes";
-            this.linkLabelsapNotes.Size = new Size(210, 16);
-            this.linkLabelsapNotes.TabIndex = 9;
-            this.linkLabelsapNotes.TabStop = true;
-            this.linkLabelsapNotes.Text = "Search for this error on SAP Notes";
-            this.linkLabelsapNotes.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabelsapNotes_LinkClicked);
+            this.linkLabelSapNotes.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.linkLabelSapNotes.AutoSize = true;
+            this.linkLabelSapNotes.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.linkLabelSapNotes.Location = new Point(294, 470);
+            this.linkLabelSapNotes.Name = "linkLabelSapNotes";
+            this.linkLabelSapNotes.Size = new Size(210, 16);
+            this.linkLabelSapNotes.TabIndex = 9;
+            this.linkLabelSapNotes.TabStop = true;
+            this.linkLabelSapNotes.Text = "Search for this error on SAP Notes";
+            this.linkLabelSapNotes.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabelSapNotes_LinkClicked);
             // 
             // linkLabelGoogle
             // 
@@ -454,7 +454,7 @@ namespace SBO.DiApiErrorHelper.View
             this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.gridControlReasons);
             this.Controls.Add(this.linkLabelGoogle);
-            this.Controls.Add(this.linkLabelsapNotes);
+            this.Controls.Add(this.linkLabelSapNotes);
             this.Controls.Add(this.linkLabelMoreInfo);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label4);

@@ -4,7 +4,7 @@ namespace SBO.DiApiErrorHelper.Model
     /// Values step by ten, so the order can be compared numerically and levels could be inserted
     /// between them.
     /// </summary>
-    public enum LikelyhoodOfThisBeingTheReason
+    public enum LikelihoodOfThisBeingTheReason
     {
         VeryUnlikely = 10,
         Unlikely = 20,
