@@ -134,8 +134,8 @@ namespace SBO.KnownErrors.Control
             knownErrors.Add(CreateKnownError("88d82c21-fe7e-490d-9008-30737acb1637", "-111",
                 "https://www.vendor.example/Link/DiApiError111", wrongDatabaseType.Clone(), tooOldSoftware.Clone(), missingNativeClient.Clone(), sqlServerPortNotOpen.Clone(), dnsCannotResolveServer.Clone()));
 
-            // wrongDatabaseType is passed twice here, so this entry receives two separate copies of the
-            // same solution.
+            // wrongDatabaseType is passed twice here, so this entry receives two separate copies of
+            // the same solution.
             knownErrors.Add(CreateKnownError("5c220174-03f2-4fec-838c-66eadc2e39ad", "-119",
                 "https://www.vendor.example/Link/DiApiError119", wrongDatabaseType.Clone(), wrongDatabaseType.Clone(), tooOldSoftware.Clone(), hanaDriverMissing.Clone(), missingNativeClient.Clone(), sqlServerPortNotOpen.Clone()));
 
